@@ -199,6 +199,14 @@ namespace priteVex
 			return true;
 		}
 
+		// Default indexer over the "userdata" section; a missing file is created first, so the
+		// first Setting.Save persists its values.
+		public string this[string subkey]
+		{
+			get { return get_Data(subkey); }
+			set { if (!Exist()) CreateFile(); set_Data(subkey, value); }
+		}
+
 		public bool Save()
 		{
 			if (Docu == null) return false;

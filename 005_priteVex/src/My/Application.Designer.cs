@@ -85,9 +85,6 @@ namespace priteVex.My {
 }
 namespace priteVex.My {
     
-    [global::Microsoft.VisualBasic.CompilerServices.StandardModuleAttribute()]
-    [global::System.CodeDom.Compiler.GeneratedCodeAttribute("MyTemplate", "10.0.0.0")]
-    [global::Microsoft.VisualBasic.HideModuleNameAttribute()]
     internal sealed partial class MyProject {
 
         private static readonly global::priteVex.My.MyProject.ThreadSafeObjectProvider<global::Microsoft.VisualBasic.ApplicationServices.User> m_UserObjectProvider = new global::priteVex.My.MyProject.ThreadSafeObjectProvider<global::Microsoft.VisualBasic.ApplicationServices.User>();
