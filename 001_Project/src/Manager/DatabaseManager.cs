@@ -11,7 +11,7 @@ namespace Project.Manager
     /// Buffers result rows in memory and appends them to per-day text files under
     /// CurrentPath\&lt;subDir&gt;\yyyy\MM\dd.txt.
     /// </summary>
-    public class DatabaseManager
+    public partial class DatabaseManager
     {
         private string LastFileName;
         private DataSet1.ResultDataDataTable dt;
