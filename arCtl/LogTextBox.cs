@@ -75,10 +75,12 @@ namespace arCtl
             Select(TextLength, 0);
             SelectionColor = DefaultColor;
             SelectedText = (TextLength > 0 && !Text.EndsWith("\n") ? "\n" : "") + string.Join("\n", lines);
-            int over = Lines.Length - MaxListCount;
-            if (over > 0)
+            var text = Text;
+            int cut = text.Length;
+            for (int i = 0; i < MaxListCount && cut > 0; i++) cut = text.LastIndexOf('\n', cut - 1);
+            if (cut > 0)
             {
-                Select(0, GetFirstCharIndexFromLine(over));
+                Select(0, cut + 1);
                 SelectedText = "";
             }
             Select(TextLength, 0);
