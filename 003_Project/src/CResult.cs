@@ -1,5 +1,3 @@
-using arDev.DisplayControls;
-using arDev.Seq;
 using System;
 
 namespace Project

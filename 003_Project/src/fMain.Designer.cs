@@ -517,7 +517,6 @@ namespace Project
             // 
             this.bs.DataMember = "ResultData";
             this.bs.DataSource = this.dataSet1;
-            this.bs.Sort = "StartTime Desc";
             // 
             // dataSet1
             // 
@@ -589,6 +588,7 @@ namespace Project
             this.cm.ResumeLayout(false);
             ((System.ComponentModel.ISupportInitialize)(this.bs)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.dataSet1)).EndInit();
+            this.bs.Sort = "StartTime Desc";
             this.ResumeLayout(false);
             this.PerformLayout();
 

@@ -3,8 +3,8 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 using Project.Dialog;
-using arDev.ADVUSB4761;
-using Project.Device.Barcode;
+using static arDev.ADVUSB4761;
+using static Project.Device.Barcode;
 using arCtl;
 
 namespace Project
@@ -277,19 +277,18 @@ namespace Project
             }
             else if (Pub.Step == Pub.eSystemStep.WAITTAPE)
             {
-                // lbBCD1 is filled from Pub.Result.Lot by tmDisplay. A tape equal to the lot is
-                // refused and the step stays WAITTAPE.
-                if(bc == lbBCD1.Text)
+                // A tape equal to the lot is refused and the step stays WAITTAPE.
+                if(bc == Pub.Result.Lot)
                 {
-                    lbM2.Text = Lang.동일한바코드가입력되었습니다;
-                    lbM2.ForeColor = Color.Red;
+                    Pub.Result.Msg2 = Lang.동일한바코드가입력되었습니다;
+                    Pub.Result.Msg2Error = true;
                     return;
                 }
               
                 toolTip1.SetToolTip(lbBCD2, bc);
                 Pub.Result.Tape = bc;
-                lbM2.Text = Lang.입력완료;
-                lbM2.ForeColor = Color.Gray;
+                Pub.Result.Msg2 = Lang.입력완료;
+                Pub.Result.Msg2Error = false;
                 Pub.NewStep = Pub.eSystemStep.RUN;
             }
             else
@@ -786,7 +785,7 @@ namespace Project
                         if (!ok)
                         {
                             Pub.Result.result = CResult.eResult.NG;
-                            Pub.Result.Memo = string.Format(Lang.입력접점오류 + "(OR) Cur:" + Pub.dio.InputValue(0).ToString("X2") + ",Rejf:" + Pub.setting.DICondition[i].ToString("X2"));
+                            Pub.Result.Memo = string.Format(Lang.입력접점오류 + "(OR) Cur:" + Pub.dio.InputValue(0).ToString("X2") + ",Ref:" + Pub.setting.DICondition[i].ToString("X2"));
                             break;
                         }
                     }

@@ -191,7 +191,7 @@ namespace Project.Manager
                     if (dt.Columns[columns[i]].DataType == typeof(DateTime))
                         sb.Append("," + ((DateTime)row[columns[i]]).ToString("yyyy-MM-dd HH:mm:ss"));
                     else
-                        sb.Append("," + row[columns[i]].ToString());
+                        sb.Append("," + (row[columns[i]].ToString().Contains(",") ? "\"" + row[columns[i]] + "\"" : row[columns[i]].ToString()));
                 }
 
                 sb.AppendLine();
@@ -257,9 +257,8 @@ namespace Project.Manager
                     index++;
                     if (line.isEmpty() || line.StartsWith(";")) continue;
 
-                    string[] splitLine = line.Split(',');
-
-
+                    // A field written in quotes keeps its commas.
+                    string[] splitLine = System.Text.RegularExpressions.Regex.Split(line, ",(?=(?:[^\"]*\"[^\"]*\")*[^\"]*$)").Select(t => t.Trim('"')).ToArray();
 
                     // Each file's first non-comment line becomes its field list. Files with
                     // different column orders can therefore be mixed.

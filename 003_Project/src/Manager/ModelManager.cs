@@ -58,9 +58,9 @@ namespace Project.Manager
             List<string> headers = new List<string>();
 
 
-            // Lines are split on CR and any LF is stripped. A file whose lines end in LF alone is
-            // read as a single line.
-            foreach (var s in strTextLine.Split('\r'))
+            // Lines are split on LF and any CR is stripped, so CRLF and LF files both read line by
+            // line.
+            foreach (var s in strTextLine.Split('\n'))
             {
                 i++;
                 string text = s.Replace("\r", "").Replace("\n", "");
