@@ -536,6 +536,10 @@ namespace Project.Device
                 if (_device.IsOpen)
                 {
                     Init();
+                    // Mono never raises DataReceived: there a background thread polls the port until this opening of it closes.
+                    var stream = _device.BaseStream;
+                    if (Type.GetType("Mono.Runtime") != null)
+                        new Thread(() => { try { while (_device.BaseStream == stream) { if (_device.BytesToRead > 0) barcode_DataReceived(_device, null); Thread.Sleep(20); } } catch (InvalidOperationException) { } }) { IsBackground = true }.Start();
                 }
                 else
                 {
