@@ -44,7 +44,7 @@ namespace arDev
 
         public bool Init(string name)
         {
-            deviceDescription = "USB-4761 stand-in " + name + " (8 DI / 8 DO)";
+            deviceDescription = ("USB-4761 stand-in (8 DI / 8 DO) " + name).Trim();
             errorMessage = string.Empty;
             return initOK = true;
         }
