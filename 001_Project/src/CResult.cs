@@ -1,5 +1,5 @@
 using System;
-using static Project.Manager;
+using Project.Manager;
 
 namespace Project
 {

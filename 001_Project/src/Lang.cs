@@ -51,6 +51,7 @@ namespace Project
         public static string 로그인이필요합니다 { get; set; }
         public static string NotRegistUser { get; set; }
         public static string NoData { get; set; }
+        public static string Exit { get; set; }
 
 
         /// <summary>
@@ -94,6 +95,7 @@ namespace Project
             SetINIValue(String.Format("MSG{0:0000}", i++), 로그인이필요합니다);
             SetINIValue(String.Format("MSG{0:0000}", i++), NotRegistUser);
             SetINIValue(String.Format("MSG{0:0000}", i++), NoData);
+            SetINIValue(String.Format("MSG{0:0000}", i++), Exit);
 
             // The values set above are only persisted by this call.
             iniHelper.Flush();
@@ -140,6 +142,7 @@ namespace Project
             로그인이필요합니다 = GetINIValue(String.Format("MSG{0:0000}", i++), "Login is required.");
             NotRegistUser = GetINIValue(String.Format("MSG{0:0000}", i++), "Not a registered user.");
             NoData = GetINIValue(String.Format("MSG{0:0000}", i++), "Not Data");
+            Exit = GetINIValue(String.Format("MSG{0:0000}", i++), "EXIT");
             // The defaults are loaded first so that, when the file is missing, CreateFile writes
             // those built-in texts out as the new language file.
             if (!isExist()) CreateFile();

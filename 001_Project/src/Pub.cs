@@ -26,6 +26,7 @@ namespace Project
         public static bool Enable_BW = false;
         public static DateTime LastInputTime = DateTime.Now;
         public static ADVUSB4761 dio;
+        public static Device.Barcode barcode;
         public static Manager.DatabaseManager dbm;
         public static Manager.ModelManager mdm;
         public static UserSetting uSetting;

@@ -107,7 +107,7 @@ namespace Project
             }
             else
             {
-                string findWord = "SID like '%' or VLot like '%' or VName like '%' or UserName like '%' or Item like '%'";
+                string findWord = "Asset like '%' or runType like '%' or result like '%' or QR_Data like '%' or Vision_CaptureFile like '%' or Message like '%'";
                 // Every '%' placeholder gets the typed text, with single quotes doubled so a quote
                 // in the text cannot end the string literal early.
                 findWord = findWord.Replace("'%'", "'%" + source.Replace("'", "''") + "%'");

@@ -1,4 +1,3 @@
-using arDev.MotorIO;
 using priteVex;
 using System;
 using System.Drawing;
@@ -178,7 +177,7 @@ namespace Project
             MessageWindow.CloseAll();
             if (Pub.Step < Pub.eSystemStep.CLOSING)
             {
-                DialogResult dlg = Util.MsgQ(Lang.Question_Exit);
+                DialogResult dlg = Util.MsgQ(Lang.종료하시겠습니까);
                 // The close is cancelled whatever the answer is, so answering "No" leaves the
                 // program running with nothing else to undo.
                 e.Cancel = true;
@@ -209,19 +208,19 @@ namespace Project
                 rtLog.AddMsg(type1, msg1);
             };
 
-            // When no device name is set, Init is skipped and IsInit is checked below. That check
+            // When no device name is set, Init is skipped and initOK is checked below. That check
             // then logs an init error.
             if (!Pub.setting.ADVDeviceName.isEmpty()) Pub.dio.Init(Pub.setting.ADVDeviceName);
             // The handlers are attached whether or not Init succeeded.
             Pub.dio.IOValueChanged += Dio_IOValueChanged;
             Pub.dio.IOMessage += dio_IOErrorMessage;
-            if (!Pub.dio.IsInit) Pub.log.AddE("dio init error : " + Pub.dio.errorMessage);
+            if (!Pub.dio.initOK) Pub.log.AddE("dio init error : " + Pub.dio.errorMessage);
             else
             {
                 Pub.log.Add("dio init ok: " + Pub.dio.deviceDescription, true);
                 Pub.dio.RunMonitor();
                 // This runs only after a successful init, when DOAutoOff_Start is set.
-                if (Pub.setting.DOAutoOff_Start) Pub.dio.SetOutput(false);
+                if (Pub.setting.DOAutoOff_Start) Pub.dio.DO_AllOFF();
             }
 
             Pub.mdm.Load();
@@ -229,6 +228,7 @@ namespace Project
             // When the setting is empty, the barcode reader keeps its own default port name.
             if (!Pub.setting.Barcode.isEmpty()) Pub.barcode.PortName = Pub.setting.Barcode;
             Pub.barcode.ReceiveData += barcode_ReceiveData;
+            if (!Pub.barcode.Open(true)) Pub.log.AddE("Barcode Open Error: " + Pub.barcode.PortName);
 
             UpdateControls();
             tmSM.Start();
@@ -268,8 +268,8 @@ namespace Project
 
         private void _SetLang()
         {
-            btModel.Text = Lang.ModelEdit;
-            btSetting.Text = Lang.Setting;
+            btModel.Text = Lang.메뉴_모델편집;
+            btSetting.Text = Lang.메뉴_설정;
             btExit.Text = Lang.Exit;
             toolTip1.SetToolTip(btModel, "F2");
             toolTip1.SetToolTip(btSetting, "F12");
@@ -312,7 +312,7 @@ namespace Project
             {
                 Pub.log.Add("DIO", string.Format("DIR:{0},IDX:{1},VAL={2}", e.Direction, e.ArrIDX, e.NewValue), true);
             }
-            if (e.Direction == arDev.ADVUSB4761.eIOPINDIR.eInput)
+            if (e.Direction == arDev.eIOPINDIR.INPUT)
             {
                 // Lime means the pin is on. Dark grey (90,90,90) means the pin is off.
                 DInput[e.ArrIDX].BackColor = e.NewValue ? Color.Lime : Color.FromArgb(90, 90, 90);
@@ -461,6 +461,58 @@ namespace Project
             btSetting.Enabled2 = true;
             btModel.Enabled2 = true;
             btSetting.Enabled2 = true;
+        }
+
+        /// <summary>
+        /// The state loop on tmSM: applies a requested step, resets, and runs the close sequence
+        /// CLOSING, CLOSEWAIT, CLOSED.
+        /// </summary>
+        private void _MainLoop(object sender, EventArgs e)
+        {
+            // A tick must not enter again while an earlier one is still running, for example
+            // inside a nested message loop.
+            if (runSM) return;
+            runSM = true;
+            if (Pub.NewStep != Pub.Step)
+            {
+                Pub.log.Add("STEP", string.Format("STEP CHANGED: {0} >> {1}", Pub.Step, Pub.NewStep), true);
+                Pub.StepApply();
+                UpdateControls();
+            }
+            switch (Pub.Step)
+            {
+                case Pub.eSystemStep.RESET:
+                    Pub.Result.Clear();
+                    Pub.dio.DO_AllOFF();
+                    Pub.NewStep = Pub.eSystemStep.IDLE;
+                    break;
+                case Pub.eSystemStep.CLOSING:
+                    if (Pub.setting.DOAutoOff_Quit) Pub.dio.DO_AllOFF();
+                    Pub.log.Add("Program Close", true);
+                    Pub.log.Flush();
+                    Pub.NewStep = Pub.eSystemStep.CLOSEWAIT;
+                    break;
+                case Pub.eSystemStep.CLOSEWAIT:
+                    // One shutdown action per tick until the I/O monitor and the scanner port both
+                    // report stopped.
+                    if (!Pub.dio.isRunIOMonitor && !Pub.barcode.IsOpen) Pub.NewStep = Pub.eSystemStep.CLOSED;
+                    else if (!Pub.dio.isDisposed) Pub.dio.Dispose();
+                    else if (Pub.barcode.IsOpen) Pub.barcode.Close(true);
+                    break;
+                case Pub.eSystemStep.CLOSED:
+                    // The timer stops first, so no further tick runs while the form closes.
+                    tmSM.Enabled = false;
+                    Close();
+                    break;
+            }
+            runSM = false;
+        }
+
+        private void tmDisplay_Tick(object sender, EventArgs e)
+        {
+            lbTime.Text = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
+            sbDIO.BackColor = Pub.dio.initOK ? Color.Lime : Color.Red;
+            sbBCD.BackColor = Pub.barcode.IsOpen ? Color.Lime : Color.Red;
         }
 
         protected override void Dispose(bool disposing)

@@ -261,7 +261,7 @@ namespace Project.Manager
             {
                 List<string> csvHeaders = new List<string>();
                 FileStream fs = new FileStream(fi.FullName, FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
-                StreamReader sr = new StreamReader(fs, Encoding.ASCII);
+                StreamReader sr = new StreamReader(fs, Encoding.UTF8);
                 int row = 0;
                 // Reading stops at end of file. Peek also returns 0 when the next character has
                 // code 0.
@@ -347,7 +347,7 @@ namespace Project.Manager
                 List<string> csvHeaders = new List<string>();
 
                 FileStream fs = new FileStream(fi.FullName, FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
-                StreamReader sr = new StreamReader(fs, Encoding.ASCII);
+                StreamReader sr = new StreamReader(fs, Encoding.UTF8);
                 int row = 0;
                 while (sr.Peek() > 0)
                 {

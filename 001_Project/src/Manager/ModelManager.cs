@@ -62,9 +62,9 @@ namespace Project.Manager
             foreach (DataColumn dc in dataSet.Tables[model.ToString()].Columns)
                 fieldList.Add(dc.ColumnName);
             List<string> headerList = new List<string>();
-            // Splits on '\r' only and strips the leftover '\n' below. Lines must end in CR or
-            // CRLF, because a file with bare LF endings reads as one line.
-            foreach (string lines in buffer.Split('\r'))
+            // Splits on '\n' and strips the leftover '\r' below, so LF and CRLF endings both
+            // read line by line.
+            foreach (string lines in buffer.Split('\n'))
             {
                 nLine++;
                 string items = lines.Replace("\r", "").Replace("\n", "");

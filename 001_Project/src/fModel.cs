@@ -1,0 +1,46 @@
+using System.Data;
+using System.Windows.Forms;
+
+namespace Project
+{
+    /// <summary>
+    /// One grid per table of Pub.mdm.dataSet (ResultData left out); Save writes them with
+    /// Pub.mdm.Save().
+    /// </summary>
+    public class fModel : Form
+    {
+        private TabControl tab;
+        private Button btSave;
+
+        public fModel()
+        {
+            tab = new TabControl() { Dock = DockStyle.Fill };
+            foreach (DataTable dt in Pub.mdm.dataSet.Tables)
+            {
+                if (dt.TableName.ToLower() == "resultdata") continue;
+                var page = new TabPage(dt.TableName) { Name = dt.TableName };
+                page.Controls.Add(new DataGridView() { Dock = DockStyle.Fill, DataSource = dt, Name = "dv" + dt.TableName });
+                tab.TabPages.Add(page);
+            }
+            btSave = new Button() { Text = "Save", Dock = DockStyle.Bottom, Height = 40 };
+            btSave.Click += (s1, e1) => Save();
+            Controls.Add(tab);
+            Controls.Add(btSave);
+            Text = "Model";
+            Size = new System.Drawing.Size(800, 500);
+            StartPosition = FormStartPosition.CenterParent;
+        }
+
+        private void Save()
+        {
+            // Ends the edit of the current cell and row first, since Save accepts the table as it is.
+            foreach (TabPage page in tab.TabPages)
+            {
+                var dv = (DataGridView)page.Controls[0];
+                dv.EndEdit();
+                BindingContext[dv.DataSource].EndCurrentEdit();
+            }
+            Pub.mdm.Save();
+        }
+    }
+}
