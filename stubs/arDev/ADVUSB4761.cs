@@ -126,9 +126,3 @@ namespace arDev
         }
     }
 }
-
-// Namespaces the programs name in using lines (003 CResult.cs, 006 fMain.cs); a namespace of a
-// referenced assembly exists only when it holds a type.
-namespace arDev.DisplayControls { internal class NamespaceMarker { } }
-namespace arDev.Seq { internal class NamespaceMarker { } }
-namespace arDev.MotorIO { internal class NamespaceMarker { } }
