@@ -113,18 +113,20 @@ namespace Tests.BarcodeValidation
         [Fact]
         public void Login_Logout_AutoLogout()
         {
-            string refused = null;
+            var refused = new List<string>();
             OnModal(f =>
             {
-                f.Controls["tbNo"].Text = "8";
-                ((Button)f.Controls["btOK"]).PerformClick();
-                refused = f.Controls["lbMsg"].Text;
-                f.Controls["tbNo"].Text = "7";
-                ((Button)f.Controls["btOK"]).PerformClick();
+                foreach (var no in new[] { "", "8", "7" })
+                {
+                    f.Controls["lbMsg"].Text = "";
+                    f.Controls["tbNo"].Text = no;
+                    ((Button)f.Controls["btOK"]).PerformClick();
+                    refused.Add(f.Controls["lbMsg"].Text);
+                }
             });
             Start(users: "<Users><No>7</No><Name>Lee</Name></Users>", settings: new[] { "UserLogin=1", "AutoLogout=1" });
             var bt = Get<ToolStripButton>("btLogin");
-            Assert.Equal("This User number is not registered.", refused);
+            Assert.Equal(new[] { "This User number is not registered.", "This User number is not registered.", "" }, refused);
             Assert.Equal("Lee", Pub.LoginName);
             Assert.Equal("Logout(F1)", bt.Text);
             Answer(DialogResult.Yes);

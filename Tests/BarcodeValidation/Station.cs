@@ -77,8 +77,10 @@ namespace Tests.BarcodeValidation
         {
             Scan(lot);
             Scan(tape);
-            Wait(() => Pub.Step == Pub.eSystemStep.IDLE && Pub.Result.result != CResult.eResult.NOTSET);
+            WaitResult();
         }
+
+        protected static void WaitResult() => Wait(() => Pub.Step == Pub.eSystemStep.IDLE && Pub.Result.result != CResult.eResult.NOTSET);
 
         protected void Key(Keys key) => Call(Main, "OnKeyDown", new KeyEventArgs(key));
 

@@ -1,0 +1,30 @@
+using Project;
+using Xunit;
+
+namespace Tests.BarcodeValidation
+{
+    /// <summary>Rules and branches the jobs rest on.</summary>
+    public class RuleTests : Station
+    {
+        [Fact]
+        public void ModelLineWithoutTape_LoadsAndItsTapesAreNg()
+        {
+            Start(models: "LOT3");
+            ScanPair("LOT3", "TA");
+            Assert.Equal(CResult.eResult.NG, Pub.Result.result);
+            Assert.Equal("Barcode mismatch. Tape=TA,Ref=", Pub.Result.Memo);
+        }
+
+        [Fact]
+        public void ModelRemovedBeforeTheTape_EndsNgAsUnregistered()
+        {
+            Start();
+            Scan("LOT1");
+            Assert.True(Pub.mdm.DeleteMcData("LOT1"));
+            Scan("TA");
+            WaitResult();
+            Assert.Equal(CResult.eResult.NG, Pub.Result.result);
+            Assert.Equal("This is not the registered LOT. (LOT1)", Pub.Result.Memo);
+        }
+    }
+}
