@@ -1247,7 +1247,6 @@ namespace Project
             // 
             this.bs.DataMember = "ResultData";
             this.bs.DataSource = this.dataSet11;
-            this.bs.Sort = "StartTime Desc";
             // 
             // dataSet11
             // 
@@ -1486,6 +1485,7 @@ namespace Project
             this.panel4.ResumeLayout(false);
             ((System.ComponentModel.ISupportInitialize)(this.bs)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.dataSet11)).EndInit();
+            this.bs.Sort = "StartTime Desc";
             this.panel5.ResumeLayout(false);
             this.ResumeLayout(false);
 

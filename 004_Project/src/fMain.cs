@@ -7,7 +7,7 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using System.Reflection;
-using Project.Device.Barcode;
+using static Project.Device.Barcode;
 using arDev;
 using Project.Dialog;
 using System.Threading;
@@ -335,7 +335,7 @@ namespace Project
             {
                 Pub.log.Add("DIO", string.Format("DIR:{0},IDX:{1},VAL={2}", e.Direction, e.ArrIDX, e.NewValue), true);
             }
-            if (e.Direction == eIOPINDIR.Input)
+            if (e.Direction == eIOPINDIR.INPUT)
             {
                 // The input pin index is used directly as the slot index. Input n shows the door
                 // state of slot n.

@@ -334,7 +334,6 @@ namespace Project.Dialog
             this.bsResult.DataMember = "ResultData";
             this.bsResult.DataSource = this.dataSet1;
             this.bsResult.Filter = "";
-            this.bsResult.Sort = "StartTime Desc";
             // 
             // fItemInfo
             // 
@@ -359,6 +358,7 @@ namespace Project.Dialog
             ( (System.ComponentModel.ISupportInitialize)( this.dv ) ).EndInit( );
             ( (System.ComponentModel.ISupportInitialize)( this.bs ) ).EndInit( );
             ( (System.ComponentModel.ISupportInitialize)( this.dataSet1 ) ).EndInit( );
+            this.bsResult.Sort = "StartTime Desc";
             this.groupBox3.ResumeLayout( false );
             ( (System.ComponentModel.ISupportInitialize)( this.arDatagridView1 ) ).EndInit( );
             ( (System.ComponentModel.ISupportInitialize)( this.bsResult ) ).EndInit( );

@@ -1,4 +1,3 @@
-using CMS.Core;
 using CMSControl;
 using System;
 using System.Collections.Generic;
@@ -81,9 +80,9 @@ namespace Project.Manager
                 hf.Add(col.ColumnName);
             }
             List<String> header = new List<string>();
-            // Splitting on '\r' alone leaves the '\n' of a CRLF pair at the start of the next
-            // piece, and the next line strips it.
-            foreach (var r in file.Split('\r'))
+            // Splitting on '\n' leaves the '\r' of a CRLF pair at the end of the piece, and the
+            // next line strips it.
+            foreach (var r in file.Split('\n'))
             {
                 line++;
                 msgHeader = r.Replace("\r", "").Replace("\n", "");
