@@ -179,9 +179,9 @@ namespace Tests.BarcodeValidation
         {
             Start();
             Key(Keys.F2);
-            var dv = (DataGridView)Open<fModel>().Controls.Find("dvModel", true)[0];
-            ((DataTable)dv.DataSource).Rows.Add("LOT9", "T9");
-            Open<fModel>().Controls.OfType<Button>().Single(b => b.Text == "Save").PerformClick();
+            var m = Open<fModel>();
+            Pub.mdm.dataSet.Model.Rows.Add("LOT9", "T9"); // the table its Model grid edits
+            m.Controls.OfType<Button>().Single(b => b.Text == "Save").PerformClick();
             Pub.mdm.Load();
             ScanPair("LOT9", "T9");
             Assert.Equal(CResult.eResult.OK, Pub.Result.result);
