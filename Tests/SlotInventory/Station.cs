@@ -36,11 +36,11 @@ namespace Tests.SlotInventory
             driver.Start();
         }
 
-        /// <summary>Setting.xml with the test defaults; extra is more elements, later ones win.</summary>
+        /// <summary>Setting.xml with the test defaults; extra elements come first and so win.</summary>
         protected static void Settings(string extra)
         {
-            File.WriteAllText(Dir + "Setting.xml", "<?xml version=\"1.0\" encoding=\"UTF-8\"?><settings xmlns=\"http://settings.example\"><userdata xmlns=\"\">"
-                + "<GridCount>5,10</GridCount><WindowSize>1000,700</WindowSize><SlotCount>12</SlotCount><Enable_UserOpen>1</Enable_UserOpen>" + extra + "</userdata></settings>");
+            File.WriteAllText(Dir + "Setting.xml", "<?xml version=\"1.0\" encoding=\"UTF-8\"?><settings xmlns=\"http://settings.example\"><userdata xmlns=\"\">" + extra
+                + "<GridCount>5,10</GridCount><WindowSize>1000,700</WindowSize><SlotCount>12</SlotCount><Enable_UserOpen>1</Enable_UserOpen></userdata></settings>");
         }
 
         /// <summary>A model CSV in the form ModelManager writes (every line starts with a comma).</summary>

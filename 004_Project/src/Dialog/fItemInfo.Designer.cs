@@ -358,10 +358,10 @@ namespace Project.Dialog
             ( (System.ComponentModel.ISupportInitialize)( this.dv ) ).EndInit( );
             ( (System.ComponentModel.ISupportInitialize)( this.bs ) ).EndInit( );
             ( (System.ComponentModel.ISupportInitialize)( this.dataSet1 ) ).EndInit( );
-            this.bsResult.Sort = "StartTime Desc";
             this.groupBox3.ResumeLayout( false );
             ( (System.ComponentModel.ISupportInitialize)( this.arDatagridView1 ) ).EndInit( );
             ( (System.ComponentModel.ISupportInitialize)( this.bsResult ) ).EndInit( );
+            this.bsResult.Sort = "StartTime Desc";
             this.ResumeLayout( false );
         }
 
