@@ -5,7 +5,7 @@ namespace Project
 {
     /// <summary>
     /// One grid per table of Pub.mdm.dataSet (ResultData left out); Save writes them with
-    /// Pub.mdm.Save().
+    /// Pub.mdm.Save() and closes the window.
     /// </summary>
     public class fModel : Form
     {
@@ -19,11 +19,12 @@ namespace Project
             {
                 if (dt.TableName.ToLower() == "resultdata") continue;
                 var page = new TabPage(dt.TableName) { Name = dt.TableName };
-                page.Controls.Add(new DataGridView() { Dock = DockStyle.Fill, DataSource = dt, Name = "dv" + dt.TableName });
+                // Through a BindingSource: bound to the table itself, Mono's grid edits the wrong cell.
+                page.Controls.Add(new DataGridView() { Dock = DockStyle.Fill, DataSource = new BindingSource(dt, null), Name = "dv" + dt.TableName });
                 tab.TabPages.Add(page);
             }
             btSave = new Button() { Text = "Save", Dock = DockStyle.Bottom, Height = 40 };
-            btSave.Click += (s1, e1) => Save();
+            btSave.Click += (s1, e1) => { Save(); Close(); };
             Controls.Add(tab);
             Controls.Add(btSave);
             Text = "Model";
@@ -38,7 +39,7 @@ namespace Project
             {
                 var dv = (DataGridView)page.Controls[0];
                 dv.EndEdit();
-                BindingContext[dv.DataSource].EndCurrentEdit();
+                ((BindingSource)dv.DataSource).EndEdit();
             }
             Pub.mdm.Save();
         }
