@@ -1,0 +1,257 @@
+using System;
+using System.Data;
+using System.Diagnostics;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Text;
+using System.Windows.Forms;
+using arCtl;
+using Project;
+using Xunit;
+
+namespace Tests.QrStation
+{
+    /// <summary>One test per job of the QR station, as a user does it.</summary>
+    public class JobTests : Station
+    {
+        arLabel Label(string name) => Get<arLabel>(Main, name);
+
+        [Fact]
+        public void Start_OpensTheWindowAndWritesSettingAndLanguageFiles()
+        {
+            if (Directory.Exists(Dir + "Language")) Directory.Delete(Dir + "Language", true);
+            Answer(DialogResult.OK); // priteVex's box for the WindowSize a new Setting.xml lacks
+            Start(null);
+            Assert.True(Main.Visible);
+            Assert.Contains(" v", Get<arPanel>(Main, "panTopMenu").Text);
+            Assert.Equal(new[] { "MOD", "SET", "EXIT" }, new[] { "btModel", "btSetting", "btExit" }.Select(n => Label(n).Text));
+            Assert.Equal("8", Label("lbpi7").Text);
+            Assert.Contains("Program Start", Log);
+            Assert.Equal(new Size(1024, 768), Main.Size);
+            Assert.Contains("<WindowSize>1024,768</WindowSize>", File.ReadAllText(SettingXml));
+            Assert.Contains("MSG0029=EXIT", File.ReadAllText(Dir + "Language/Kor.ini"));
+        }
+
+        [Fact]
+        public void InputSwitch_PaintsItsLabelAndLogsWithLogIO()
+        {
+            Start("Log_IO=1");
+            SetInputs("10000000");
+            Assert.True(Wait(() => Label("lbpi0").BackColor == Color.Lime));
+            Assert.Contains("DIR:INPUT,IDX:0,VAL=True", Log);
+            SetInputs("00000000");
+            Assert.True(Wait(() => Label("lbpi0").BackColor == Color.FromArgb(90, 90, 90)));
+        }
+
+        [Fact]
+        public void Scan_OnTheScannerStandIn_IsLogged()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "qrscan-" + Guid.NewGuid().ToString("N"));
+            string repo = Path.GetFullPath(Dir + "../../../../..");
+            var scanner = Process.Start(new ProcessStartInfo("bash", $"\"{repo}/stubs/scanner/scanner.sh\" \"{dir}\"") { UseShellExecute = false });
+            try
+            {
+                Wait(() => File.Exists(dir + "/port") && File.Exists(dir + "/gun"));
+                Start("Barcode=" + dir + "/port");
+                Assert.True(Pub.barcode.IsOpen);
+                using (var gun = new FileStream(dir + "/gun", FileMode.Open, FileAccess.Write)) gun.Write(Encoding.ASCII.GetBytes("QR777\r\n"), 0, 7);
+                Assert.True(Wait(() => Log.Contains("Rx:QR777")));
+                Assert.True(Wait(() => Label("sbBCD").BackColor == Color.Lime));
+            }
+            finally
+            {
+                Dispose();
+                scanner.Kill();
+                scanner.WaitForExit();
+                Directory.Delete(dir, true);
+            }
+        }
+
+        [Fact]
+        public void History_ListsSearchesExportsAndFilters()
+        {
+            Start();
+            if (Directory.Exists(Dir + "Data")) Directory.Delete(Dir + "Data", true);
+            AddResult("A-01", "OK", "QR1", "über", DateTime.Now.AddDays(-1));
+            AddResult("B-02", "NG", "QR2", "", DateTime.Now);
+            Key(Keys.F8);
+            var h = Open<fHistory>();
+            var rows = Get<DataSet1>(h, "dataSet1").ResultData;
+            var sd = Get<DateTimePicker>(h, "dtSD");
+            var ed = Get<DateTimePicker>(h, "dtED");
+            var search = Get<Button>(h, "btSearch");
+            sd.Value = DateTime.Now.AddDays(-1);
+            search.PerformClick();
+            Assert.Equal(new[] { "A-01", "B-02" }, rows.Select(r => r.Asset));
+            Assert.Equal("über", rows.First()["Message"]);
+            Get<ComboBox>(h, "tbSearch").Text = "ng";
+            search.PerformClick();
+            Assert.Equal("B-02", rows.Single().Asset);
+
+            Environment.CurrentDirectory = Dir;
+            Answer(DialogResult.No);
+            Get<Button>(h, "btExport").PerformClick();
+            Assert.Contains(",B-02,AUTO,NG,", File.ReadAllText($"export_{sd.Value:yyyyMMdd}~{ed.Value:yyyyMMdd}.csv"));
+
+            Get<ComboBox>(h, "tbSearch").Text = "";
+            search.PerformClick();
+            var filter = Get<TextBox>(h, "tbiSearch");
+            filter.Text = "QR1";
+            Call(h, "tbiSearch_KeyDown", filter, new KeyEventArgs(Keys.Return));
+            Assert.Equal("A-01", ((DataRowView)Get<BindingSource>(h, "bsResult").Cast<object>().Single())["Asset"]);
+
+            Form box = null;
+            OnModal(f => { box = f; f.DialogResult = DialogResult.OK; });
+            ed.Value = sd.Value.AddDays(-2);
+            search.PerformClick();
+            Assert.NotNull(box);
+            Assert.Equal(ed.Value, sd.Value);
+        }
+
+        static void AddResult(string asset, string result, string qr, string message, DateTime start)
+        {
+            var r = new DataSet1.ResultDataDataTable().NewResultDataRow();
+            r["Asset"] = asset; r["runType"] = "AUTO"; r["result"] = result; r["QR_Data"] = qr; r["Message"] = message;
+            r["JobStart"] = start; r["JobEnd"] = start.AddSeconds(5);
+            Pub.dbm.Add(r, true);
+        }
+
+        [Fact]
+        public void LogWindow_ShowsNewLinesAndReadsTheFile()
+        {
+            Start();
+            Key(Keys.F11);
+            var f = Open<fLog>();
+            var box = Get<LogTextBox>(f, "logTextBox1");
+            Pub.log.Add("hello log window");
+            Assert.True(Wait(() => box.Text.Contains("hello log window")));
+            Pub.log.Flush();
+            Get<Button>(f, "button1").PerformClick();
+            Assert.Contains("Program Start", box.Text);
+        }
+
+        [Fact]
+        public void ModelEditor_SavesUsersAndModelsThatAreThereAfterARestart()
+        {
+            if (Directory.Exists(Dir + "Model")) Directory.Delete(Dir + "Model", true);
+            Start();
+            OnModal(f =>
+            {
+                foreach (var dv in f.Controls.OfType<TabControl>().Single().TabPages.Cast<TabPage>().Select(p => (DataGridView)p.Controls[0]))
+                {
+                    var table = (DataTable)((BindingSource)dv.DataSource).DataSource;
+                    var row = table.NewRow();
+                    if (dv.Name == "dvUsers") { row["No"] = "U1"; row["Name"] = "Kim"; }
+                    else { row["Group"] = "G1"; row["QRCode"] = "QR9"; row["QRx"] = 10; row["QRy"] = 20; row["Asset"] = "A-09"; }
+                    table.Rows.Add(row);
+                }
+                f.Controls.OfType<Button>().Single(b => b.Text == "Save").PerformClick();
+            });
+            Key(Keys.F2);
+            Assert.Contains(",U1,Kim,", File.ReadAllText(Dir + "Model/Users.csv"));
+            Assert.Contains(",G1,A-09,,QR9,10,20", File.ReadAllText(Dir + "Model/Model.csv"));
+            Dispose();
+            Start();
+            Assert.Equal("U1", Pub.mdm.GetUser("U1").No);
+            var info = Pub.mdm.GetModelInfo("QR9");
+            Assert.Equal(("A-09", 10, 20), (info.Asset, info.QRx, info.QRy));
+        }
+
+        [Fact]
+        public void Settings_SavesAChangedValueAndResizesTheWindow()
+        {
+            Start();
+            OnModal(f =>
+            {
+                Assert.Same(Pub.setting, f.Controls.OfType<PropertyGrid>().Single().SelectedObject);
+                Pub.setting.WindowSize = new Size(800, 600);
+                f.DialogResult = DialogResult.OK;
+            });
+            Key(Keys.F12);
+            Assert.Contains("<WindowSize>800,600</WindowSize>", File.ReadAllText(SettingXml));
+            Assert.Equal(new Size(800, 600), Main.Size);
+        }
+
+        [Fact]
+        public void Reset_GoesThroughResetToIdleWithOutputsOff()
+        {
+            Start();
+            Pub.dio.SetOutput(0, 0x81);
+            Assert.True(Wait(() => Label("lbpo7").BackColor == Color.Lime));
+            Label("btReset").PerformClick();
+            Assert.True(Wait(() => Log.Contains("RESET >> IDLE")));
+            Assert.Contains("IDLE >> RESET", Log);
+            Assert.Equal("00000000", OutputsNow);
+            Assert.Equal(Pub.eSystemStep.IDLE, Pub.Step);
+        }
+
+        [Fact]
+        public void Exit_NoKeepsTheProgram_YesClosesItWithTheLogFlushed()
+        {
+            Start();
+            Answer(DialogResult.No);
+            Key(Keys.Escape);
+            Wait(() => false, 300);
+            Assert.True(Main.Visible);
+            Assert.Equal(Pub.eSystemStep.IDLE, Pub.Step);
+            Answer(DialogResult.Yes);
+            Label("btExit").PerformClick();
+            Assert.True(Wait(() => Main.IsDisposed));
+            Assert.Equal(Pub.eSystemStep.CLOSED, Pub.Step);
+            Assert.True(Pub.dio.isDisposed);
+            Assert.False(Pub.barcode.IsOpen);
+            string log = File.ReadAllText(Pub.log.FileName);
+            Assert.True(log.IndexOf("IDLE >> CLOSING") < log.IndexOf("Program Close"));
+        }
+
+        [Fact]
+        public void TitleBar_DragsTheWindowAndChangesItsState()
+        {
+            Start();
+            var bar = Get<arPanel>(Main, "panTopMenu");
+            var at = Main.Location;
+            Call(bar, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, 10, 5, 0));
+            Call(bar, "OnMouseMove", new MouseEventArgs(MouseButtons.Left, 0, 14, 8, 0));
+            Call(bar, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, 14, 8, 0));
+            Call(bar, "OnMouseMove", new MouseEventArgs(MouseButtons.None, 0, 40, 40, 0));
+            Assert.Equal(new Point(at.X + 4, at.Y + 3), Main.Location);
+            // The state is read back from a window not yet shown: without a window manager (Xvfb)
+            // a shown window's state never changes.
+            using (var f = new fMain())
+            {
+                Call(Get<arPanel>(f, "panTopMenu"), "OnDoubleClick", EventArgs.Empty);
+                Assert.Equal(FormWindowState.Maximized, f.WindowState);
+                Get<arLabel>(f, "arLabel4").PerformClick();
+                Assert.Equal(FormWindowState.Normal, f.WindowState);
+                Get<arLabel>(f, "arLabel5").PerformClick();
+                Assert.Equal(FormWindowState.Minimized, f.WindowState);
+            }
+        }
+
+        [Fact]
+        public void DebugWindow_ShowsTheStepAndInputs()
+        {
+            Start();
+            SetInputs("01000001");
+            Assert.True(Wait(() => Label("lbpi7").BackColor == Color.Lime));
+            Key(Keys.F1 | Keys.Control | Keys.Shift);
+            var texts = Open<Project.Dialog.fDebug>().Controls.Cast<Control>().Select(c => c.Text).ToList();
+            Assert.Contains("STEP : IDLE", texts);
+            Assert.Contains("DI : 01000001", texts);
+        }
+
+        [Fact]
+        public void UIThreadFault_ShowsTheErrorWindowAndWritesABugReport()
+        {
+            Start();
+            if (Directory.Exists(Dir + "BugReport")) Directory.Delete(Dir + "BugReport", true);
+            Form shown = null;
+            OnModal(f => { shown = f; f.Close(); });
+            typeof(fMain).Assembly.GetType("Project.Program").GetMethod("Application_ThreadException", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static)
+                .Invoke(null, new object[] { null, new System.Threading.ThreadExceptionEventArgs(new InvalidOperationException("boom")) });
+            Assert.IsType<fErrorException>(shown);
+            Assert.Contains("boom", File.ReadAllText(Directory.GetFiles(Dir + "BugReport").Single()));
+        }
+    }
+}
