@@ -177,12 +177,14 @@ namespace Tests.QrStation
         public void Reset_GoesThroughResetToIdleWithOutputsOff()
         {
             Start();
+            Pub.Result.Message = "last job";
             Pub.dio.SetOutput(0, 0x81);
             Assert.True(Wait(() => Label("lbpo7").BackColor == Color.Lime));
             Label("btReset").PerformClick();
             Assert.True(Wait(() => Log.Contains("RESET >> IDLE")));
             Assert.Contains("IDLE >> RESET", Log);
             Assert.Equal("00000000", OutputsNow);
+            Assert.Equal("", Pub.Result.Message);
             Assert.Equal(Pub.eSystemStep.IDLE, Pub.Step);
         }
 
