@@ -90,12 +90,13 @@ namespace Tests.SlotInventory
         [Fact]
         public void ReInput_ByScanPutsStockBack_KeepLoginKeepsUser()
         {
-            Settings("<KeepLogin>1</KeepLogin>");
+            string scanner = Scanner();
+            Settings("<KeepLogin>1</KeepLogin><Barcode>" + scanner + "/port</Barcode>");
             Model("Inventory", "Slot,UID,VLot,Qty", "3,SID1,VL1,3");
             Start();
             Login();
             Input(3, "SID1", "2");
-            Scan("reinput");
+            Gun(scanner, "reinput");
             Until(() => !Pending && Pub.Step == eSystemStep.Stop && Stock(3, "SID1") == 5);
             Assert.Equal("RE", History(3).Single().Cmd);
             Assert.True(Pub.isLogin());
@@ -136,6 +137,8 @@ namespace Tests.SlotInventory
         [Fact]
         public void Clear_LogsOutAndDeselects_ResetScanReturnsToStop()
         {
+            string scanner = Scanner();
+            Settings("<Barcode>" + scanner + "/port</Barcode>");
             Start();
             Login();
             Key(Keys.F1);
@@ -146,7 +149,7 @@ namespace Tests.SlotInventory
             Assert.Empty(View.preSelectedIndex);
 
             bool asked = false;
-            On("fLogin", f => { Scan("RESET"); Text(f, "tbNo", "100"); Ok(f); });
+            On("fLogin", f => { Gun(scanner, "RESET"); Until(() => Pub.NewStep == eSystemStep.Stop); Text(f, "tbNo", "100"); Ok(f); });
             On("fInput", f => { asked = true; f.DialogResult = DialogResult.Cancel; });
             Press("btI");
             Until(() => Pub.isLogin() && Pub.Step == eSystemStep.Stop);
@@ -196,6 +199,8 @@ namespace Tests.SlotInventory
         [Fact]
         public void ModelEditorAndSettings_ChangesShowAfterSave()
         {
+            string first = Scanner(), second = Scanner();
+            Settings("<Barcode>" + first + "/port</Barcode>");
             Start();
             On("fModel", f =>
             {
@@ -210,11 +215,13 @@ namespace Tests.SlotInventory
             Assert.Equal("B-02", View.Slots[1].Name);
             Assert.Contains(",200,Lee", File.ReadAllText(Dir + "Model/User.csv"));
 
-            On("fSetting", f => { Pub.setting.GridCount = new Point(4, 5); Pub.setting.Barcode = "/dev/nonexistent-port"; Ok(f); });
+            On("fSetting", f => { Pub.setting.GridCount = new Point(4, 5); Pub.setting.Barcode = second + "/port"; Ok(f); });
             Key(Keys.F12);
             Assert.Equal(new Point(4, 5), View.GridCount);
             Assert.Contains("4,5", File.ReadAllText(Dir + "Setting.xml"));
-            Assert.Contains("OPEN ERROR", LogText());
+            Assert.True(Pub.barcode.IsOpen);
+            Gun(second, "scan2");
+            Until(() => LogText().Contains("Recv:SCAN2"));
         }
 
         [Fact]

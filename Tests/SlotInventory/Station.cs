@@ -18,11 +18,20 @@ namespace Tests.SlotInventory
     /// </summary>
     public abstract class Station : IDisposable
     {
-        protected static readonly string Dir = AppDomain.CurrentDomain.BaseDirectory;
+        protected static readonly string Dir = AppDomain.CurrentDomain.BaseDirectory.TrimEnd('/') + "/";
+
+        /// <summary>The test runner gives the folder without the closing separator the station's paths expect.</summary>
+        static Station()
+        {
+            var setup = (AppDomainSetup)typeof(AppDomain).GetProperty("SetupInformationNoCopy", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(AppDomain.CurrentDomain);
+            setup.ApplicationBase = Dir;
+        }
         protected fMain main;
         readonly Timer driver = new Timer { Interval = 40 };
         readonly Queue<KeyValuePair<string, Action<Form>>> answers = new Queue<KeyValuePair<string, Action<Form>>>();
         readonly DateTime deadline = DateTime.Now.AddSeconds(40);
+        readonly List<Process> scanners = new List<Process>();
+        readonly List<string> scanDirs = new List<string>();
 
         protected Station()
         {
@@ -76,10 +85,19 @@ namespace Tests.SlotInventory
             typeof(Control).GetMethod("OnKeyDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(main, new object[] { new KeyEventArgs(k) });
         }
         protected void Press(string button) { ((arCtl.arLabel)main.Controls.Find(button, true)[0]).PerformClick(); }
-        protected void Scan(string code)
+        /// <summary>Starts the scanner stand-in; the program opens DIR/port, Gun scans into DIR/gun.</summary>
+        protected string Scanner()
         {
-            var e = new Project.Device.Barcode.ReceiveDataEventArgs(Encoding.ASCII.GetBytes(code + "\r\n"));
-            typeof(fMain).GetMethod("barcode_ReceiveData", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(main, new object[] { null, e });
+            string dir = Path.Combine(Path.GetTempPath(), "scan004-" + Guid.NewGuid().ToString("N"));
+            scanners.Add(Process.Start(new ProcessStartInfo("bash", $"\"{Dir}../../../../../stubs/scanner/scanner.sh\" \"{dir}\"") { UseShellExecute = false }));
+            scanDirs.Add(dir);
+            Until(() => File.Exists(dir + "/gun"), 20000);
+            return dir;
+        }
+        protected static void Gun(string dir, string code)
+        {
+            var b = Encoding.ASCII.GetBytes(code + "\r\n");
+            using (var g = new FileStream(dir + "/gun", FileMode.Open, FileAccess.Write)) g.Write(b, 0, b.Length);
         }
         /// <summary>A left click on the slot, as cmsview raises it.</summary>
         protected void ClickSlot(int index)
@@ -135,6 +153,8 @@ namespace Tests.SlotInventory
             main?.Dispose();
             Pub.dio?.Dispose();
             Pub.barcode?.Close(true);
+            foreach (var p in scanners) { p.Kill(); p.WaitForExit(); }
+            foreach (var d in scanDirs) Directory.Delete(d, true);
             Pub.NewStep = eSystemStep.Stop;
             Pub.StepApply();
             Pub.Result.Clear();

@@ -93,7 +93,6 @@ namespace Project.Dialog
             this.dv.Location = new System.Drawing.Point( 10, 27 );
             this.dv.Name = "dv";
             this.dv.ReadOnly = true;
-            this.dv.RowTemplate.DefaultCellStyle.Padding = new System.Windows.Forms.Padding( 5 );
             this.dv.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.FullRowSelect;
             this.dv.Size = new System.Drawing.Size( 796, 139 );
             this.dv.TabIndex = 1;
@@ -247,7 +246,6 @@ namespace Project.Dialog
             historyDefaultStyle.BackColor = System.Drawing.SystemColors.Window;
             historyDefaultStyle.Font = new System.Drawing.Font( "Calibri", 14.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ( (byte)( 0 ) ) );
             historyDefaultStyle.ForeColor = System.Drawing.SystemColors.ControlText;
-            historyDefaultStyle.Padding = new System.Windows.Forms.Padding( 3 );
             historyDefaultStyle.SelectionBackColor = System.Drawing.SystemColors.Highlight;
             historyDefaultStyle.SelectionForeColor = System.Drawing.SystemColors.HighlightText;
             historyDefaultStyle.WrapMode = System.Windows.Forms.DataGridViewTriState.False;

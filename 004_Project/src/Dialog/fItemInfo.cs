@@ -116,6 +116,9 @@ namespace Project.Dialog
             dataSet1.ResultData.Merge( rd );
 
             dataSet1.ResultData.AcceptChanges( );
+            // Mono sizes the AllCells columns only when they are bound, before these rows exist.
+            dv.AutoResizeColumns( );
+            arDatagridView1.AutoResizeColumns( );
         }
 
         /// <summary>
