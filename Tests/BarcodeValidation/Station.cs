@@ -13,19 +13,9 @@ namespace Tests.BarcodeValidation
     /// with Setting.xml, Model/model.csv and users.xml written first and the board's inputs in a
     /// file; scans go through Pub.barcode.RaiseRecvData, keys through fMain's KeyDown.
     /// </summary>
-    public abstract class Station : IDisposable
+    public abstract class Station : StationBase
     {
-        protected static string Dir = AppDomain.CurrentDomain.BaseDirectory;
-
-        /// <summary>The test runner gives the folder without the closing separator the station's paths expect.</summary>
-        static Station()
-        {
-            var setup = (AppDomainSetup)typeof(AppDomain).GetProperty("SetupInformationNoCopy", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(AppDomain.CurrentDomain);
-            if (!Dir.EndsWith("/")) setup.ApplicationBase = Dir += "/";
-        }
-        protected static readonly string Inputs = Path.Combine(Dir, "inputs.txt"), Outputs = Path.Combine(Dir, "outputs.txt");
         protected static readonly string Today = Path.Combine(Dir, "Data", DateTime.Now.ToString("yyyy"), DateTime.Now.ToString("MM"), DateTime.Now.ToString("dd") + ".txt");
-        protected fMain Main;
 
         /// <summary>settings: "Key=Value" entries of Setting.xml.</summary>
         protected void Start(string models = "LOT1,TA/TB", string inputs = "00000000", string users = "", string today = null, params string[] settings)
@@ -55,15 +45,6 @@ namespace Tests.BarcodeValidation
             if (Pub.dio != null) Wait(() => Pub.dio.InputValue(0) == Bits(bits));
         }
 
-        protected static string OutputsNow => File.Exists(Outputs) ? File.ReadAllText(Outputs).Trim() : "";
-
-        protected static bool Wait(Func<bool> done, int ms = 5000)
-        {
-            var sw = Stopwatch.StartNew();
-            while (!done() && sw.ElapsedMilliseconds < ms) { Application.DoEvents(); System.Threading.Thread.Sleep(10); }
-            return done();
-        }
-
         protected static void Pump(int ms) => Wait(() => false, ms);
 
         protected static void Scan(string code)
@@ -82,37 +63,6 @@ namespace Tests.BarcodeValidation
 
         protected static void WaitResult() => Wait(() => Pub.Step == Pub.eSystemStep.IDLE && Pub.Result.result != CResult.eResult.NOTSET);
 
-        protected void Key(Keys key) => Call(Main, "OnKeyDown", new KeyEventArgs(key));
-
-        protected T Get<T>(string field) => (T)Main.GetType().GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Main);
-
-        protected static void Call(object o, string method, params object[] args) =>
-            o.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).Invoke(o, args);
-
-        /// <summary>Runs act on the next modal window (a message box or a dialog) once it is open.</summary>
-        protected static void OnModal(Action<Form> act)
-        {
-            var t = new Timer { Interval = 50 };
-            t.Tick += (s, e) =>
-            {
-                var f = Application.OpenForms.Cast<Form>().FirstOrDefault(x => x.Modal);
-                if (f == null) return;
-                t.Stop();
-                act(f);
-            };
-            t.Start();
-        }
-
-        protected static void Answer(DialogResult r) => OnModal(f => f.DialogResult = r);
-
-        protected static T Open<T>() where T : Form => Application.OpenForms.OfType<T>().FirstOrDefault();
-
-        public void Dispose()
-        {
-            foreach (var f in Application.OpenForms.Cast<Form>().Where(f => f != Main).ToList()) f.Dispose();
-            Main?.Dispose();
-            Pub.dio?.Dispose();
-            if (Pub.barcode != null && Pub.barcode.IsOpen) Pub.barcode.Close(true);
-        }
+        protected T Get<T>(string field) => Get<T>(Main, field);
     }
 }
