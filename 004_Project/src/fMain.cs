@@ -321,10 +321,13 @@ namespace Project
             toolTip1.SetToolTip(btSetting, "F12");
             ttLog.Text = Lang.Log;
         }
+        // Under Mono InvokeRequired is false on other threads while Load runs, and the monitor
+        // starts there, so the handler compares the thread too.
+        readonly Thread uiThread = Thread.CurrentThread;
         private void Dio_IOValueChanged(object sender, arDev.ADVUSB4761.IOValueEventArgs e)
         {
             //invoke 필요
-            if (this.InvokeRequired)
+            if (this.InvokeRequired || Thread.CurrentThread != uiThread)
             {
                 // The I/O event arrives on the monitor thread. The call is re-posted to the UI
                 // thread and then returns, so the body below runs only once, on the UI thread.

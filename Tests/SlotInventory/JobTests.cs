@@ -183,12 +183,12 @@ namespace Tests.SlotInventory
         public void DoorSensor_InputNMarksSlotNOpen()
         {
             string inputs = Dir + "inputs.txt";
-            File.WriteAllText(inputs, "00000000");
+            // Input 3 is already on at start, while Load still loads the slots.
+            File.WriteAllText(inputs, "00100000");
             Environment.SetEnvironmentVariable("ARDEV_INPUTS", inputs);
             try
             {
                 Start();
-                File.WriteAllText(inputs, "00100000");
                 Until(() => View.Slots[2].Opend);
                 File.WriteAllText(inputs, "00000000");
                 Until(() => !View.Slots[2].Opend);
