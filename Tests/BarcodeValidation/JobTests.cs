@@ -180,8 +180,9 @@ namespace Tests.BarcodeValidation
             Start();
             Key(Keys.F2);
             var m = Open<fModel>();
-            Pub.mdm.dataSet.Model.Rows.Add("LOT9", "T9"); // the table its Model grid edits
-            m.Controls.OfType<Button>().Single(b => b.Text == "Save").PerformClick();
+            ModelEditor.AddRow(m, "Model", "TagBarcode=LOT9", "TapeBarcode=T9");
+            ModelEditor.Save(m);
+            Assert.Contains("\nLOT9,T9", File.ReadAllText(Dir + "Model/model.csv"));
             Pub.mdm.Load();
             ScanPair("LOT9", "T9");
             Assert.Equal(CResult.eResult.OK, Pub.Result.result);

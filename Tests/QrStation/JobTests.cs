@@ -138,15 +138,9 @@ namespace Tests.QrStation
             Start();
             OnModal(f =>
             {
-                foreach (var dv in f.Controls.OfType<TabControl>().Single().TabPages.Cast<TabPage>().Select(p => (DataGridView)p.Controls[0]))
-                {
-                    var table = (DataTable)((BindingSource)dv.DataSource).DataSource;
-                    var row = table.NewRow();
-                    if (dv.Name == "dvUsers") { row["No"] = "U1"; row["Name"] = "Kim"; }
-                    else { row["Group"] = "G1"; row["QRCode"] = "QR9"; row["QRx"] = 10; row["QRy"] = 20; row["Asset"] = "A-09"; }
-                    table.Rows.Add(row);
-                }
-                f.Controls.OfType<Button>().Single(b => b.Text == "Save").PerformClick();
+                ModelEditor.AddRow(f, "Users", "No=U1", "Name=Kim");
+                ModelEditor.AddRow(f, "Model", "Group=G1", "QRCode=QR9", "QRx=10", "QRy=20", "Asset=A-09");
+                ModelEditor.Save(f);
             });
             Key(Keys.F2);
             Assert.Contains(",U1,Kim,", File.ReadAllText(Dir + "Model/Users.csv"));

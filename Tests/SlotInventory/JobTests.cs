@@ -205,15 +205,16 @@ namespace Tests.SlotInventory
             On("fModel", f =>
             {
                 Pub.mdm.dataSet.Slot.Single(r => r.Slot == 2).Name = "B-02";
-                var u = Pub.mdm.dataSet.Users.NewRow();
-                u["No"] = "200";
-                u["Name"] = "Lee";
-                Pub.mdm.dataSet.Users.Rows.Add(u);
-                f.Controls.OfType<Button>().Single(b => b.Text == "Save").PerformClick();
+                ModelEditor.AddRow(f, "Users", "No=200", "Name=Lee");
+                ModelEditor.Save(f);
             });
             Key(Keys.F2);
             Assert.Equal("B-02", View.Slots[1].Name);
             Assert.Contains(",200,Lee", File.ReadAllText(Dir + "Model/User.csv"));
+            Login("200");
+            Key(Keys.F1);
+            Until(() => Pub.isLogin());
+            Assert.Equal("Lee", Pub.LoginName);
 
             On("fSetting", f => { Pub.setting.GridCount = new Point(4, 5); Pub.setting.Barcode = second + "/port"; Ok(f); });
             Key(Keys.F12);
