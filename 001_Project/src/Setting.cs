@@ -68,9 +68,21 @@ namespace Project
     /// </summary>
     public class CounterSetting : priteVex.Setting
     {
+        public int OK { get; set; }
+        public int NG { get; set; }
+        public int ERR { get; set; }
+
         public CounterSetting()
         {
             filename = AppDomain.CurrentDomain.BaseDirectory + "Counter.xml";
+        }
+
+        /// <summary>Counts one OK or NG result and saves the file.</summary>
+        public void Add(CResult.eResult judg)
+        {
+            if (judg == CResult.eResult.OK) OK++;
+            else if (judg == CResult.eResult.NG) NG++;
+            Save();
         }
 
         public override void AfterLoad() { }

@@ -291,6 +291,34 @@ namespace Project
                 return;
             }
             Pub.log.Add("BCD", "Rx:" + e.StrValue,true);
+            if (Pub.Step == Pub.eSystemStep.IDLE) CheckQR(e.StrValue);
+        }
+        /// <summary>
+        /// A QR code of exactly one model row is OK, any other NG. The result is written to the
+        /// day file at once and counted; tmDisplay shows it.
+        /// </summary>
+        private void CheckQR(string code)
+        {
+            Pub.Result.Clear();
+            Pub.Result.JobStart = DateTime.Now;
+            Pub.Result.ModelInfo = Pub.mdm.GetModelInfo(code);
+            // The scanned code is kept for QR DATA, also when no model has it.
+            Pub.Result.ModelInfo.QRCode = code;
+            Pub.Result.Judg = Pub.mdm.GetModel(code) != null ? CResult.eResult.OK : CResult.eResult.NG;
+            if (Pub.Result.Judg == CResult.eResult.NG) Pub.Result.Message = Lang.NoData;
+            Pub.Result.JobEnd = DateTime.Now;
+
+            var row = dataSet1.ResultData.NewResultDataRow();
+            row.Asset = Pub.Result.ModelInfo.Asset;
+            row.result = Pub.Result.Judg.ToString();
+            row.JobStart = Pub.Result.JobStart;
+            row["JobEnd"] = Pub.Result.JobEnd;
+            row["JobTime"] = Pub.Result.JobTime;
+            row.QR_Data = code;
+            row["Message"] = Pub.Result.Message;
+            Pub.dbm.Add(row, true);
+            Pub.counter.Add(Pub.Result.Judg);
+            Pub.log.Add("RESULT", string.Format("QR:{0},{1},ASSET:{2}", code, Pub.Result.Judg, Pub.Result.ModelInfo.Asset), true);
         }
         private void dio_IOErrorMessage(object sender, arDev.ADVUSB4761.MessageEventArgs e)
         {
@@ -513,6 +541,12 @@ namespace Project
             lbTime.Text = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
             sbDIO.BackColor = Pub.dio.initOK ? Color.Lime : Color.Red;
             sbBCD.BackColor = Pub.barcode.IsOpen ? Color.Lime : Color.Red;
+            lbQrData.Text = Pub.Result.ModelInfo.QRCode;
+            lbResult.Text = Pub.Result.Judg == CResult.eResult.NOTSET ? string.Empty : Pub.Result.Judg.ToString();
+            lbResult.ForeColor = Pub.Result.Judg == CResult.eResult.OK ? Color.Lime : Color.Red;
+            lbCntOK.Text = Pub.counter.OK.ToString();
+            lbCntNG.Text = Pub.counter.NG.ToString();
+            lbCntLERR.Text = Pub.counter.ERR.ToString();
         }
 
         protected override void Dispose(bool disposing)

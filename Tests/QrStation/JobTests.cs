@@ -45,19 +45,26 @@ namespace Tests.QrStation
         }
 
         [Fact]
-        public void Scan_OnTheScannerStandIn_IsLogged()
+        public void Scan_IsJudgedShownRecordedAndCounted()
         {
             string dir = Path.Combine(Path.GetTempPath(), "qrscan-" + Guid.NewGuid().ToString("N"));
-            string repo = Path.GetFullPath(Dir + "../../../../..");
-            var scanner = Process.Start(new ProcessStartInfo("bash", $"\"{repo}/stubs/scanner/scanner.sh\" \"{dir}\"") { UseShellExecute = false });
+            var scanner = Process.Start(new ProcessStartInfo("bash", $"\"{Dir}../../../../../stubs/scanner/scanner.sh\" \"{dir}\"") { UseShellExecute = false });
             try
             {
                 Wait(() => File.Exists(dir + "/port") && File.Exists(dir + "/gun"));
+                Models(",G1,A-07,,QR777,0,0");
                 Start("Barcode=" + dir + "/port");
-                Assert.True(Pub.barcode.IsOpen);
-                using (var gun = new FileStream(dir + "/gun", FileMode.Open, FileAccess.Write)) gun.Write(Encoding.ASCII.GetBytes("QR777\r\n"), 0, 7);
-                Assert.True(Wait(() => Log.Contains("Rx:QR777")));
-                Assert.True(Wait(() => Label("sbBCD").BackColor == Color.Lime));
+                foreach (var code in new[] { "QR777", "QR000" })
+                    using (var gun = new FileStream(dir + "/gun", FileMode.Open, FileAccess.Write)) gun.Write(Encoding.ASCII.GetBytes(code + "\r\n"), 0, code.Length + 2);
+                Assert.True(Wait(() => Pub.counter.NG == 1));
+                Assert.Equal(new[] { "QR777,OK,A-07,", "QR000,NG,,Not Data" }, Pub.dbm.GetDatas(Pub.dbm.Getfiles(DateTime.Now, DateTime.Now)).Select(r => $"{r.QR_Data},{r.result},{r.Asset},{r["Message"]}"));
+                Assert.True(Wait(() => Label("lbResult").Text == "NG"));
+                Assert.Equal(("QR000", Color.Red), (Label("lbQrData").Text, Label("lbResult").ForeColor));
+                Assert.Equal(new[] { "1", "1", "0" }, new[] { "lbCntOK", "lbCntNG", "lbCntLERR" }.Select(n => Label(n).Text));
+                Assert.Contains("QR:QR777,OK,ASSET:A-07", Log);
+                var counter = new CounterSetting();
+                counter.Load();
+                Assert.Equal((1, 1), (counter.OK, counter.NG));
             }
             finally
             {
@@ -71,10 +78,10 @@ namespace Tests.QrStation
         [Fact]
         public void History_ListsSearchesExportsAndFilters()
         {
+            Models(",G1,B-02,,QR2,0,0");
             Start();
-            if (Directory.Exists(Dir + "Data")) Directory.Delete(Dir + "Data", true);
-            AddResult("A-01", "OK", "QR1", "über", DateTime.Now.AddDays(-1));
-            AddResult("B-02", "NG", "QR2", "", DateTime.Now);
+            AddResult("A-01", "NG", "QR1", "über", DateTime.Now.AddDays(-1));
+            Pub.barcode.RaiseRecvData("QR2");
             Key(Keys.F8);
             var h = Open<fHistory>();
             var rows = Get<DataSet1>(h, "dataSet1").ResultData;
@@ -87,19 +94,19 @@ namespace Tests.QrStation
             Assert.Equal("über", rows.First()["Message"]);
             Get<ComboBox>(h, "tbSearch").Text = "ng";
             search.PerformClick();
-            Assert.Equal("B-02", rows.Single().Asset);
+            Assert.Equal("A-01", rows.Single().Asset);
 
             Environment.CurrentDirectory = Dir;
             Answer(DialogResult.No);
             Get<Button>(h, "btExport").PerformClick();
-            Assert.Contains(",B-02,AUTO,NG,", File.ReadAllText($"export_{sd.Value:yyyyMMdd}~{ed.Value:yyyyMMdd}.csv"));
+            Assert.Contains(",A-01,AUTO,NG,", File.ReadAllText($"export_{sd.Value:yyyyMMdd}~{ed.Value:yyyyMMdd}.csv"));
 
             Get<ComboBox>(h, "tbSearch").Text = "";
             search.PerformClick();
             var filter = Get<TextBox>(h, "tbiSearch");
-            filter.Text = "QR1";
+            filter.Text = "QR2";
             Call(h, "tbiSearch_KeyDown", filter, new KeyEventArgs(Keys.Return));
-            Assert.Equal("A-01", ((DataRowView)Get<BindingSource>(h, "bsResult").Cast<object>().Single())["Asset"]);
+            Assert.Equal("B-02", ((DataRowView)Get<BindingSource>(h, "bsResult").Cast<object>().Single())["Asset"]);
 
             Form box = null;
             OnModal(f => { box = f; f.DialogResult = DialogResult.OK; });

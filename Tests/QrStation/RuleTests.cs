@@ -69,7 +69,6 @@ namespace Tests.QrStation
         public void Results_StayBufferedUntilTheLimitIsPassed()
         {
             Start();
-            if (Directory.Exists(Dir + "Data")) Directory.Delete(Dir + "Data", true);
             var dbm = new Project.Manager.DatabaseManager("Data", 2);
             var row = new DataSet1.ResultDataDataTable().NewResultDataRow();
             row["Asset"] = "A"; row["JobStart"] = row["JobEnd"] = DateTime.Now;
@@ -78,6 +77,23 @@ namespace Tests.QrStation
             Assert.Empty(dbm.Getfiles(DateTime.Now, DateTime.Now));
             dbm.Add(row);
             Assert.Equal(3, dbm.GetDatas(dbm.Getfiles(DateTime.Now, DateTime.Now)).Count());
+        }
+
+        [Fact]
+        public void Reset_ClearsTheShownResultNotTheCounts_AScanOutsideIdleIsOnlyLogged()
+        {
+            Models(",G1,A-07,,QR7,0,0");
+            Start();
+            Pub.barcode.RaiseRecvData("QR7");
+            Assert.True(Wait(() => Get<arLabel>(Main, "lbResult").Text == "OK"));
+            Get<arLabel>(Main, "btReset").PerformClick();
+            Assert.True(Wait(() => Get<arLabel>(Main, "lbQrData").Text == "" && Get<arLabel>(Main, "lbResult").Text == ""));
+            Assert.Equal("1", Get<arLabel>(Main, "lbCntOK").Text);
+            Pub.NewStep = Pub.eSystemStep.RUNNING;
+            Assert.True(Wait(() => Pub.Step == Pub.eSystemStep.RUNNING));
+            Pub.barcode.RaiseRecvData("QR7");
+            Assert.Equal(2, Log.Split('\n').Count(l => l.Contains("Rx:QR7")));
+            Assert.Equal((1, CResult.eResult.NOTSET), (Pub.counter.OK, Pub.Result.Judg));
         }
     }
 }
