@@ -43,8 +43,6 @@ namespace Project
                     btLog.PerformClick();
                 else if (e1.KeyCode == Keys.F8)
                     btHistory.PerformClick();
-                else if (e1.KeyCode == Keys.F2)
-                    btModel.PerformClick();
                 else if (e1.KeyCode == Keys.F4)
                     btClear.PerformClick();
                 else if (e1.KeyCode == Keys.F1 && e1.Control && e1.Shift)
@@ -57,6 +55,8 @@ namespace Project
                     fLog f = new fLog();
                     f.Show();
                 }
+                else if (e1.KeyCode == Keys.F2)
+                    btModel.PerformClick();
                 else if (e1.KeyCode == Keys.F1)
                     btLogin.PerformClick();
 

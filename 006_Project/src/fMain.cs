@@ -121,7 +121,6 @@ namespace Project
                 else if (e1.KeyCode == Keys.F12) this.btSetting.PerformClick();
                 else if (e1.KeyCode == Keys.F11) this.btLog.PerformClick();
                 else if (e1.KeyCode == Keys.F8) this.btHistory.PerformClick();
-                else if (e1.KeyCode == Keys.F2) this.btModel.PerformClick();
                 else if (e1.KeyCode == Keys.F1 && e1.Control && e1.Shift)
                 {
                     Dialog.fDebug f = new Dialog.fDebug();
@@ -132,6 +131,7 @@ namespace Project
                     fLog f = new fLog();
                     f.Show();
                 }
+                else if (e1.KeyCode == Keys.F2) this.btModel.PerformClick();
                 else if (e1.KeyCode == Keys.F1) this.btLogin.PerformClick();
                 // Any key press refreshes Pub.LastInputTime. The time only moves forward, so a
                 // clock that is set back never pulls it earlier.

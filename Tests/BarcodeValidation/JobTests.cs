@@ -227,6 +227,10 @@ namespace Tests.BarcodeValidation
             Key(Keys.F1 | Keys.Control | Keys.Shift);
             Assert.NotNull(Open<fLog>());
             Assert.NotNull(Open<Project.Dialog.fDebug>());
+            Open<fLog>().Dispose();
+            Key(Keys.F2 | Keys.Control | Keys.Shift);
+            Assert.NotNull(Open<fLog>());
+            Assert.Null(Open<fModel>());
         }
 
         [Fact]

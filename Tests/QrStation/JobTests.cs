@@ -125,7 +125,7 @@ namespace Tests.QrStation
         }
 
         [Fact]
-        public void LogWindow_ShowsNewLinesAndReadsTheFile()
+        public void LogWindow_OpensByKeyShowsNewLinesAndReadsTheFile()
         {
             Start();
             Key(Keys.F11);
@@ -136,6 +136,14 @@ namespace Tests.QrStation
             Pub.log.Flush();
             Get<Button>(f, "button1").PerformClick();
             Assert.Contains("Program Start", box.Text);
+            f.Dispose();
+            bool model = false;
+            OnModal(m => { model = m is fModel; m.Close(); });
+            Key(Keys.F2 | Keys.Control | Keys.Shift);
+            Assert.NotNull(Open<fLog>());
+            Assert.False(model);
+            Key(Keys.F2);
+            Assert.True(model);
         }
 
         [Fact]
