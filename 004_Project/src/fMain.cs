@@ -176,6 +176,7 @@ namespace Project
             // The handler is attached even when init fails. Events are only expected after
             // RunMonitor has started.
             Pub.dio.IOValueChanged += new EventHandler<arDev.ADVUSB4761.IOValueEventArgs>(Dio_IOValueChanged);
+            Pub.dio.IOMessage += (s1, e1) => { if (e1.IsError) Pub.log.AddE(e1.Message); else Pub.log.Add(e1.Message, true); };
             if (!Pub.dio.initOK)
             {
                 Pub.log.AddE("dio init error : " + Pub.dio.deviceDescription);

@@ -96,6 +96,13 @@ namespace arDev
 
         public void SetOutput(int idx, bool value, int ms)
         {
+            if (idx < 0 || idx >= dout.Length)
+            {
+                // The board has no such output: the call fails as a driver call does, with an error.
+                errorMessage = "DO" + idx + ": no such output (0-" + (dout.Length - 1) + ")";
+                IOMessage?.Invoke(this, new MessageEventArgs(true, errorMessage));
+                return;
+            }
             lock (lockOut) { SetBit(idx, value); WriteOutputs(); }
             if (ms > 0) Task.Delay(ms).ContinueWith(t => SetOutput(idx, false, 0));
         }
