@@ -154,17 +154,17 @@ namespace Tests.QrStation
             OnModal(f =>
             {
                 ModelEditor.AddRow(f, "Users", "No=U1", "Name=Kim");
-                ModelEditor.AddRow(f, "Model", "Group=G1", "QRCode=QR9", "QRx=10", "QRy=20", "Asset=A-09");
+                ModelEditor.AddRow(f, "Model", "Group=G1", "QRCode=QR9", "QRx=10", "QRy=20", "Asset=A-09", "Memo=left, right");
                 ModelEditor.Save(f);
             });
             Key(Keys.F2);
             Assert.Contains(",U1,Kim,", File.ReadAllText(Dir + "Model/Users.csv"));
-            Assert.Contains(",G1,A-09,,QR9,10,20", File.ReadAllText(Dir + "Model/Model.csv"));
+            Assert.Contains(",G1,A-09,\"left, right\",QR9,10,20", File.ReadAllText(Dir + "Model/Model.csv"));
             Dispose();
             Start();
             Assert.Equal("U1", Pub.mdm.GetUser("U1").No);
             var info = Pub.mdm.GetModelInfo("QR9");
-            Assert.Equal(("A-09", 10, 20), (info.Asset, info.QRx, info.QRy));
+            Assert.Equal(("A-09", 10, 20, "left, right"), (info.Asset, info.QRx, info.QRy, info.Memo));
         }
 
         [Fact]

@@ -80,6 +80,29 @@ namespace Tests.QrStation
         }
 
         [Fact]
+        public void ModelFileThatCouldNotBeRead_IsNotReplacedBySave()
+        {
+            Models(",G1,A-07,,QR7,0,0");
+            using (new FileStream(Dir + "Model/Model.csv", FileMode.Open, FileAccess.Read, FileShare.None))
+                Start();
+            Assert.Contains("ItemData Error", Log);
+            bool shown = false;
+            OnModal(f => { shown = true; f.Close(); });
+            Pub.mdm.Save();
+            Assert.True(shown);
+            Assert.Contains(",G1,A-07,,QR7,0,0", File.ReadAllText(Dir + "Model/Model.csv"));
+        }
+
+        [Fact]
+        public void StripSearch_ReadsFilesWrittenWithoutIdx()
+        {
+            Start();
+            var file = new FileInfo(Dir + "strip.txt");
+            File.WriteAllText(file.FullName, ";Time,x\nStripNo,Strip,Project,JobStart,PickResult\n1,S1,P,2026-01-01 10:00:00,NG\n2,S1,P,2026-01-01 11:00:00,OK\n");
+            Assert.Equal(Project.Manager.DatabaseManager.eStripSearchResult.OK, Pub.dbm.FindStrip(new System.Collections.Generic.List<FileInfo> { file }, "S1"));
+        }
+
+        [Fact]
         public void Reset_ClearsTheShownResultNotTheCounts_AScanOutsideIdleIsOnlyLogged()
         {
             Models(",G1,A-07,,QR7,0,0");

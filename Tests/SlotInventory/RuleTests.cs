@@ -31,6 +31,18 @@ namespace Tests.SlotInventory
         }
 
         [Fact]
+        public void InventoryFileThatCouldNotBeRead_IsNotReplacedByAnInput()
+        {
+            Model("Inventory", "Slot,UID,VLot,Qty", "1,SID9,VL1,7");
+            using (new FileStream(Dir + "Model/Inventory.csv", FileMode.Open, FileAccess.Read, FileShare.None)) Start();
+            On("fInput", f => Fill(f, "3", "SID1", "2"));
+            Answer(DialogResult.OK);
+            Assert.Equal(DialogResult.OK, new fInput(Pub.eRunType.IN).ShowDialog());
+            Assert.False(Pending);
+            Assert.Contains(",1,SID9,VL1,7", File.ReadAllText(Dir + "Model/Inventory.csv"));
+        }
+
+        [Fact]
         public void Stock_InAddsToTheRow_OutMayEmptyIt_ReNeedsTheSlotsRow()
         {
             Start();

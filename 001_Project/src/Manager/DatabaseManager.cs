@@ -150,6 +150,8 @@ namespace Project.Manager
 
             StringBuilder sb = new StringBuilder();
             string lastDateString = string.Empty;
+            // Rows taken into sb, and how many of them are already in their files.
+            int taken = 0, written = 0;
 
 
             foreach (DataSet1.ResultDataRow dr in dt.Rows)
@@ -184,11 +186,12 @@ namespace Project.Manager
                         catch (Exception e)
                         {
                             Pub.log.AddE("DBMAN:FLUSH:" + e.Message);
-                            // Returns before the buffer is cleared, so on a write failure the rows
-                            // stay in the buffer. The next flush writes them again, including any
-                            // groups that were already appended before the failure.
+                            // The rows of the failed group and after it stay in the buffer for the
+                            // next flush; the groups already appended leave it.
+                            for (int i = 0; i < written; i++) dt.Rows.RemoveAt(0);
                             return;
                         }
+                        written = taken;
 
                         Pub.log.Add("DATABASE", string.Format("◆ Data Saved : {0}", fi.Name), true);
                     }
@@ -211,10 +214,11 @@ namespace Project.Manager
                     if (dataColumn.DataType == typeof(DateTime))
                         sb.Append("," + ((DateTime)dr[colData[i]]).ToString("yyyy-MM-dd HH:mm:ss"));
                     else
-                        sb.Append("," + dr[colData[i]].ToString());
+                        sb.Append("," + (dr[colData[i]].ToString().Contains(",") ? "\"" + dr[colData[i]] + "\"" : dr[colData[i]].ToString()));
                 }
 
                 sb.AppendLine("");
+                taken++;
                 #endregion
 
             }
@@ -234,6 +238,7 @@ namespace Project.Manager
                 catch (Exception e)
                 {
                     Pub.log.AddE("DBMAN:FLUSH:" + e.Message);
+                    for (int i = 0; i < written; i++) dt.Rows.RemoveAt(0);
                     return;
                 }
                 Pub.log.Add("DATABASE", string.Format("◆ Data Saved : {0}", fi.Name), true);
@@ -275,7 +280,8 @@ namespace Project.Manager
                         continue;
                         #endregion
                     }
-                    string[] splt = buf.Split(',');
+                    // A field written in quotes keeps its commas.
+                    string[] splt = System.Text.RegularExpressions.Regex.Split(buf, ",(?=(?:[^\"]*\"[^\"]*\")*[^\"]*$)").Select(t => t.Trim('"')).ToArray();
                     if (csvHeaders.Count < 1)
                     {
                         #region 헤더 추가
@@ -326,7 +332,7 @@ namespace Project.Manager
         /// <summary>
         /// 지정한 바코드에 대해 파일 목록과 매칭한다. Project 파일인 Strip data.에 대해 작업을 수행한다.
         /// 스트립 데이터가 작성된 csv 는 다음과 같다.
-        /// (idx) , StripNo, Strip, Project, JobStart, PickResult, PlaceResult, PartNo, MCCode, Barcode, RCSResult, ErrCode
+        /// StripNo, Strip, Project, JobStart, PickResult, PlaceResult, PartNo, MCCode, Barcode, RCSResult, ErrCode (idx is not written)
         /// 이번 바코드의 가장 최근 결과가 OK인지 NG인지 반환한다.
         /// </summary>
         public eStripSearchResult FindStrip(List<FileInfo> files, string strip)
@@ -359,7 +365,7 @@ namespace Project.Manager
                         continue;
                         #endregion
                     }
-                    string[] splt = buf.Split(',');
+                    string[] splt = System.Text.RegularExpressions.Regex.Split(buf, ",(?=(?:[^\"]*\"[^\"]*\")*[^\"]*$)").Select(t => t.Trim('"')).ToArray();
                     if (csvHeaders.Count < 1)
                     {
                         #region 헤더 추가
@@ -368,10 +374,10 @@ namespace Project.Manager
                     }
                     else
                     {
-                        // Uses fixed positions: field 2 is Strip, field 4 is JobStart and field 5
+                        // Uses fixed positions: field 1 is Strip, field 3 is JobStart and field 4
                         // is the result. Any header order is ignored here, and a line with fewer
-                        // than 6 fields throws.
-                        if(splt[2] != strip)
+                        // than 5 fields throws.
+                        if(splt[1] != strip)
                         {
                             continue;
                         }
@@ -380,9 +386,9 @@ namespace Project.Manager
 
                         DateTime jobdatetime;
 
-                        if (DateTime.TryParse(splt[4], out jobdatetime))
+                        if (DateTime.TryParse(splt[3], out jobdatetime))
                         {
-                            checkResult = splt[5];
+                            checkResult = splt[4];
 
                             //1. 기록중 Fail이 아닌게 있으면 
                             if (checkResult.ToUpper() !="FAIL")

@@ -19,6 +19,9 @@ namespace Project.Manager
         }
         public DataSet1 dataSet;
         string[] fn;
+        // Tables whose file exists but could not be read. SaveData leaves those files as they are,
+        // so the empty table never replaces them.
+        List<eModelType> unread = new List<eModelType>();
         public ModelManager()
         {
             string path = AppDomain.CurrentDomain.BaseDirectory + "Model";
@@ -51,10 +54,12 @@ namespace Project.Manager
                 // Read with the system ANSI code page. SaveData writes with the same encoding, and
                 // the two must stay matched.
                 buffer = File.ReadAllText(fi.FullName, Encoding.Default);
+                unread.Remove(model);
             }
             catch (Exception ex)
             {
                 buffer = string.Empty;
+                unread.Add(model);
                 Pub.log.AddE(string.Format("ItemData Error File={0},Message={1}", fileName, ex.Message));
                 return;
             }
@@ -70,7 +75,8 @@ namespace Project.Manager
                 string items = lines.Replace("\r", "").Replace("\n", "");
                 // Skips blank lines and the "ver,:" line that SaveData writes first.
                 if (items.Trim() == "" || items.StartsWith("ver")) continue;
-                string[] itemsA = items.Split(',');
+                // A field written in quotes keeps its commas.
+                string[] itemsA = System.Text.RegularExpressions.Regex.Split(items, ",(?=(?:[^\"]*\"[^\"]*\")*[^\"]*$)").Select(t => t.Trim('"')).ToArray();
                 // The first remaining line is the header. Empty cells are dropped, which removes
                 // the empty cell before the leading comma.
                 if (headerList.Count < 1)
@@ -160,6 +166,12 @@ namespace Project.Manager
         }
         public void SaveData(eModelType model)
         {
+            if (unread.Contains(model))
+            {
+                Util.MsgE("Save Error\r\n" + fn[(int)model] + " was not read");
+                Pub.log.AddE("Save Error :: " + fn[(int)model] + " was not read");
+                return;
+            }
             StringBuilder sb = new StringBuilder();
             // LoadData skips this first line by its "ver" prefix.
             sb.AppendLine("ver,:" + model.ToString());
@@ -201,10 +213,9 @@ namespace Project.Manager
                 {
                     string hdrName = sh;
                     sb.Append(",");
-                    // Values are written unquoted, so a comma or line break inside a value shifts
-                    // or splits that row when read back.
+                    // A value with a comma is written in quotes, which LoadData reads as one field.
                     if (row[hdrName] != DBNull.Value)
-                        sb.Append(row[hdrName].ToString());
+                        sb.Append(row[hdrName].ToString().Contains(",") ? "\"" + row[hdrName] + "\"" : row[hdrName].ToString());
                     else
                     {
                         // Null numeric cells are written as 0, null bool cells as False, and other

@@ -116,7 +116,7 @@ namespace Project.Manager
         }
         /// <summary>
         /// The fixed names always come first, followed by any other table columns in table order.
-        /// FindStrip reads fields by position (2, 4, 5), so reordering this list changes what it
+        /// FindStrip reads fields by position (0, 2, 5), so reordering this list changes what it
         /// compares.
         /// </summary>
         public string[] getDataColumnList()
@@ -140,6 +140,8 @@ namespace Project.Manager
 
 
             string lastFileName = string.Empty;
+            // Rows taken into sb, and how many of them are already in their files.
+            int taken = 0, written = 0;
 
             foreach (DataSet1.ResultDataRow row in dt.Rows)
             {
@@ -171,10 +173,12 @@ namespace Project.Manager
                         catch (Exception ex)
                         {
                             Pub.log.AddE("DBMAN:FLUSH:" + ex.Message);
-                            // On failure the buffer is kept for the next Flush. Runs already
-                            // appended earlier in this call are written again at that point.
+                            // On failure the failed run and the rows after it are kept for the
+                            // next Flush; the runs already appended leave the buffer.
+                            for (int i = 0; i < written; i++) dt.Rows.RemoveAt(0);
                             return;
                         }
+                        written = taken;
                         Pub.log.Add("DATABASE", string.Format("◆ Data Saved : {0}", fileInfo.Name), true);
                     }
                     sb.Clear();
@@ -195,6 +199,7 @@ namespace Project.Manager
                 }
 
                 sb.AppendLine();
+                taken++;
             }
 
             // The loop writes a run only on a day change, so the final run is written here.
@@ -215,6 +220,7 @@ namespace Project.Manager
                 catch (Exception ex)
                 {
                     Pub.log.AddE("DBMAN:FLUSH:" + ex.Message);
+                    for (int i = 0; i < written; i++) dt.Rows.RemoveAt(0);
                     return;
                 }
                 Pub.log.Add("DATABASE", string.Format("◆ Data Saved : {0}", fileInfo.Name), true);
@@ -332,7 +338,7 @@ namespace Project.Manager
                     index++;
                     if (line.isEmpty() || line.StartsWith(";")) continue;
 
-                    string[] splitLine = line.Split(',');
+                    string[] splitLine = System.Text.RegularExpressions.Regex.Split(line, ",(?=(?:[^\"]*\"[^\"]*\")*[^\"]*$)").Select(t => t.Trim('"')).ToArray();
 
                     if (fieldsNames.Count < 1)
                     {
@@ -346,7 +352,7 @@ namespace Project.Manager
                         {
                             continue;
                         }
-                        if (DateTime.TryParse(splitLine[4], out DateTime dt))
+                        if (DateTime.TryParse(splitLine[0], out DateTime dt))
                         {
                             ret = splitLine[5];
 

@@ -24,6 +24,9 @@ namespace Project.Manager
         #region --> Field  "File Name" / Model Count
 
         private string fn_Model;
+        // Set while the file exists but could not be read. SaveModel then leaves the file as it is,
+        // so the empty table never replaces it.
+        private bool unread;
         #endregion
 
         #region --> 기본 Model 영역
@@ -46,9 +49,11 @@ namespace Project.Manager
                 // Load and save both use the system ANSI code page, so non-ASCII barcodes
                 // round-trip only on the same code page.
                 strTextLine = File.ReadAllText(fiModel.FullName, Encoding.Default);
+                unread = false;
             }
             catch (Exception ex)
             {
+                unread = true;
                 Pub.log.AddE(string.Format("ModelData Error File={0},Message={1}", filename, ex.Message));
                 return;
             }
@@ -102,7 +107,7 @@ namespace Project.Manager
                             Pub.log.AddE("McData Load Error:" + ex.Message);
                         }
                     }
-                    if (newRow.TagBarcode.isEmpty()) newRow.Delete();
+                    if (newRow.TagBarcode.isEmpty()) continue;
 
                     try
                     {
@@ -158,6 +163,12 @@ namespace Project.Manager
         /// </summary>
         public void SaveModel()
         {
+            if (unread)
+            {
+                Util.MsgE("MCData Model Save Error\r\n" + fn_Model + " was not read");
+                Pub.log.AddE("MCData Model Save Error :: " + fn_Model + " was not read");
+                return;
+            }
             StringBuilder sb = new StringBuilder();
 
             sb.AppendLine("ver,:1");

@@ -41,6 +41,9 @@ namespace Project.Manager
 
         public DataSet1 dataSet;
         private String[] fn;
+        // Tables whose file exists but could not be read. SaveData leaves those files as they are,
+        // so the empty table never replaces them.
+        private List<eModelType> unread = new List<eModelType>();
         public void LoadData(eModelType model)
         {
             String fileName = fn[(int)model];
@@ -65,9 +68,11 @@ namespace Project.Manager
                 // SaveData writes with the same Encoding.Default, so both sides have to change
                 // together.
                 file = System.IO.File.ReadAllText(f.FullName,System.Text.Encoding.Default);   //원래 기본 인코딩을 사용하면, CUI GUI 한글 인코딩이 달라지는 이슈가 있다.
+                unread.Remove(model);
             }
             catch (Exception ex)
             {
+                unread.Add(model);
                 file = String.Empty;
                 Pub.log.AddE(String.Format("ItemData Error File={0},Message={1}", fileName, ex.Message));
                 return;
@@ -88,7 +93,8 @@ namespace Project.Manager
                 msgHeader = r.Replace("\r", "").Replace("\n", "");
                 // Skips blank lines and the "ver,:Name" line that SaveData writes first.
                 if (msgHeader.Trim() == "" || msgHeader.StartsWith("ver")) continue;
-                var fields = msgHeader.Split(',');
+                // A field written in quotes keeps its commas.
+                var fields = System.Text.RegularExpressions.Regex.Split(msgHeader, ",(?=(?:[^\"]*\"[^\"]*\")*[^\"]*$)").Select(t => t.Trim('"')).ToArray();
                 // The first line that is kept is the header. SaveData starts every line with a
                 // comma, so the empty first field is dropped here.
                 if (header.Count < 1)
@@ -179,6 +185,12 @@ namespace Project.Manager
         /// </summary>
         public void SaveData(eModelType model)
         {
+            if (unread.Contains(model))
+            {
+                Util.MsgE("Save Error\r\n" + fn[(int)model] + " was not read");
+                Pub.log.AddE("Save Error :: " + fn[(int)model] + " was not read");
+                return;
+            }
             StringBuilder sb = new StringBuilder();
             // LoadData skips this line because it starts with "ver".
             sb.AppendLine("ver,:" + model.ToString());
@@ -239,8 +251,9 @@ namespace Project.Manager
                 {
                     var c = col;
                     sb.Append(",");
+                    // A value with a comma is written in quotes, which LoadData reads as one field.
                     if (row[c] != DBNull.Value)
-                        sb.Append(row[c].ToString());
+                        sb.Append(row[c].ToString().Contains(",") ? "\"" + row[c] + "\"" : row[c].ToString());
                     else
                     {
                         // Null numeric or bool values are written as 0 or False so the file can be
