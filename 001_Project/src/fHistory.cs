@@ -53,8 +53,7 @@ namespace Project
 
                 var result = Pub.dbm.GetDatas(files);
 
-                // IndexOf below is case-sensitive, so the upper-cased term matches only text that
-                // is upper case in those four fields.
+                // The four fields are upper-cased too, so the search ignores case.
                 string search = tbSearch.Text.Trim().ToUpper();
                 dv.SuspendLayout();
                 if (search.isEmpty())
@@ -66,10 +65,10 @@ namespace Project
                         if (!search.isEmpty())
                         {
                             isdata = true;
-                            if (r.Asset.IndexOf(search) == -1 &&
-                                r.runType.IndexOf(search) == -1 &&
-                                r.result.IndexOf(search) == -1 &&
-                                r.QR_Data.IndexOf(search) == -1
+                            if (r.Asset.ToUpper().IndexOf(search) == -1 &&
+                                r.runType.ToUpper().IndexOf(search) == -1 &&
+                                r.result.ToUpper().IndexOf(search) == -1 &&
+                                r.QR_Data.ToUpper().IndexOf(search) == -1
                                 )
                                 continue;
                         }
@@ -151,6 +150,7 @@ namespace Project
             catch (Exception ex)
             {
                 Pub.log.AddE(ex.Message);
+                Util.MsgE(ex.Message);
             }
         }
         private void 목록저장ToolStripMenuItem_Click(object sender, EventArgs e)

@@ -41,7 +41,6 @@ namespace Project
                 else if (e1.KeyCode == Keys.F12) btSetting.PerformClick();
                 else if (e1.KeyCode == Keys.F11) btLog.PerformClick();
                 else if (e1.KeyCode == Keys.F8) btHistory.PerformClick();
-                else if (e1.KeyCode == Keys.F2) btModel.PerformClick();
                 else if (e1.KeyCode == Keys.F4) btClear.PerformClick();
                 else if (e1.KeyCode == Keys.F5) btI.PerformClick();
                 else if (e1.KeyCode == Keys.F6) btO.PerformClick();
@@ -64,6 +63,7 @@ namespace Project
                     fLog m = new fLog();
                     m.Show();
                 }
+                else if (e1.KeyCode == Keys.F2) btModel.PerformClick();
                 else if (e1.KeyCode == Keys.F1)
                 {
                     btLogin.PerformClick();

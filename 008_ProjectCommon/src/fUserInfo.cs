@@ -44,8 +44,11 @@ namespace Project._Common
                     // Only the DataSet row changes here. The database is written by Save.
                     drv["password"] = newPw;
                     bs.EndEdit();
+                    // The next change compares against the password just set.
+                    this.currentPassword = newPw;
                 }
             }
+            fn.Dispose();
         }
 
         private void bs_CurrentChanged(object sender, EventArgs e)

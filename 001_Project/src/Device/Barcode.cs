@@ -661,8 +661,8 @@ namespace Project.Device
                     _isSync = false;
                     return null;
                 }
-                // Reset must follow a successful WaitOne; if it is skipped, a parallel WriteData
-                // can start writing in the middle of this exchange.
+                // The successful WaitOne has already closed the gate, so a parallel WriteData
+                // waits until this exchange ends; Reset keeps it closed.
                 _mre.Reset();
             }
             lastSendTime = DateTime.Now;
@@ -685,6 +685,7 @@ namespace Project.Device
             {
                 WriteError++;
                 WriteErrorMessage = e.Message;
+                errorMessage = e.Message;
             }
             if (isWrited)
             {
@@ -825,8 +826,8 @@ namespace Project.Device
         public virtual bool WriteData(byte[] data)
         {
 
-            // The gate is a ManualResetEvent created signalled; Reset takes it and the finally
-            // reopens it, so concurrent writers wait up to 3000 ms each.
+            // The gate is an AutoResetEvent created signalled; a successful WaitOne takes it and the
+            // finally reopens it, so concurrent writers wait up to 3000 ms each.
             bool r = false;
             if (!_mre.WaitOne(3000))
             {
@@ -877,7 +878,7 @@ namespace Project.Device
         /// <summary>
         /// Object Lock 처리용 IObject
         /// </summary>
-        protected ManualResetEvent _mre;
+        protected AutoResetEvent _mre;
 
         #endregion
 
@@ -885,7 +886,7 @@ namespace Project.Device
 
         void barcode_ErrorReceived(object sender, SerialErrorReceivedEventArgs e)
         {
-            if (this.Message != null) this.Message(this, new MessageEventArgs(true, e.ToString()));
+            if (this.Message != null) this.Message(this, new MessageEventArgs(true, e.EventType.ToString()));
         }
         /// <summary>
         /// 바코드리더기의 버퍼 처리.
@@ -1031,7 +1032,7 @@ namespace Project.Device
         /// </summary>
         public Barcode(int id)
         {
-            _mre = new ManualResetEvent(true);
+            _mre = new AutoResetEvent(true);
             ID = id;
             _device = new SerialPort();
             _device.DataReceived += new SerialDataReceivedEventHandler(barcode_DataReceived);
