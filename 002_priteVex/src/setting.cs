@@ -80,7 +80,7 @@ namespace priteVex
                 // shorter than what Save writes.
                 if (Item.IsBrowsable == false || Item.IsReadOnly == true) continue;
                 object obj = GetType().GetMethod("get_" + Item.Name).Invoke(this, null);
-                string str = obj.ToString();
+                string str = obj == null ? string.Empty : obj.ToString();
                 a.AppendLine(string.Format("{0}({1}) = {2}", Item.Name, Item.DisplayName, str));
             }
 
@@ -136,7 +136,7 @@ namespace priteVex
                     object value = GetType().GetMethod(methodname).Invoke(this, null); ;
                     // Types not handled below are stored with their own ToString. Load reads these
                     // back only for string and numeric types.
-                    string strvalue = value.ToString();
+                    string strvalue = value == null ? string.Empty : value.ToString();
                     if (typeconvname == "padding")
                     {
                         Padding v = (Padding)value;

@@ -44,6 +44,18 @@ namespace Tests.Libs
         }
 
         [Fact]
+        public void SettingSavesNullStringAsEmpty()
+        {
+            string file = TempFile(".xml");
+            new SampleSetting { filename = file, Xml = new priteVex.XMLHelper(file), Count = 7 }.Save();
+
+            var loaded = new SampleSetting { filename = file };
+            loaded.Load();
+            Assert.Equal("", loaded.Name);
+            Assert.Equal(7, loaded.Count);
+        }
+
+        [Fact]
         public void IniHelperWritesAndReadsKoreanText()
         {
             string file = TempFile(".ini");
