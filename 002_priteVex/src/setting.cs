@@ -246,8 +246,8 @@ namespace priteVex
                     }
                     else if (typeconvname == "padding" && !string.IsNullOrEmpty(Data))
                     {
-                        // This branch has no try. Non-integer parts make int.Parse throw out of
-                        // Load, and the remaining properties and AfterLoad are skipped.
+                        // Non-integer parts make int.Parse throw out of Load, and the remaining
+                        // properties and AfterLoad are skipped.
                         string[] arr = Data.Split(',');
 
                         if (arr.Length != 4)
@@ -256,14 +256,20 @@ namespace priteVex
                             arr = new string[] { "0", "0", "0", "0" };
                         }
                         Padding pd = new Padding(int.Parse(arr[0]), int.Parse(arr[1]), int.Parse(arr[2]), int.Parse(arr[3]));
-                        GetType().GetMethod(Convert.ToString("set_") + PropertyName).Invoke(this, new object[] { pd });
+                        try
+                        {
+                            GetType().GetMethod(Convert.ToString("set_") + PropertyName).Invoke(this, new object[] { pd });
+                        }
+                        catch { }
                     }
                     else if (typeconvname == "boolean" && (Data == "1" || Data == "0"))
                     {
-                        // This branch has no try, so an exception from a missing setter also
-                        // leaves Load.
                         bool b = (bool)(Data == "1");
-                        GetType().GetMethod(Convert.ToString("set_") + PropertyName).Invoke(this, new object[] { b });
+                        try
+                        {
+                            GetType().GetMethod(Convert.ToString("set_") + PropertyName).Invoke(this, new object[] { b });
+                        }
+                        catch { }
                     }
                     else if (typeconvname == "color" && !string.IsNullOrEmpty(Data))
                     {

@@ -19,6 +19,15 @@ namespace Tests.Libs
             public override void AfterSave() { }
         }
 
+        public class ReadOnlySetting : priteVex.Setting
+        {
+            public bool Ready { get { return true; } }
+            public int Count { get; set; }
+            public bool Loaded;
+            public override void AfterLoad() { Loaded = true; }
+            public override void AfterSave() { }
+        }
+
         static string TempFile(string ext)
         {
             return Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ext);
@@ -53,6 +62,18 @@ namespace Tests.Libs
             loaded.Load();
             Assert.Equal("", loaded.Name);
             Assert.Equal(7, loaded.Count);
+        }
+
+        [Fact]
+        public void SettingLoadPassesOverGetOnlyBool()
+        {
+            string file = TempFile(".xml");
+            new ReadOnlySetting { filename = file, Xml = new priteVex.XMLHelper(file), Count = 5 }.Save();
+
+            var loaded = new ReadOnlySetting { filename = file };
+            loaded.Load();
+            Assert.Equal(5, loaded.Count);
+            Assert.True(loaded.Loaded);
         }
 
         [Fact]
