@@ -111,6 +111,16 @@ namespace priteVex
             return double.TryParse(input, out test);
         }
         /// <summary>
+        /// 특정 문자열이 int 범위의 정수인지 확인합니다.
+        /// </summary>
+        /// <param name="input"></param>
+        /// <returns></returns>
+        private bool IsInteger(string input)
+        {
+            int test;
+            return int.TryParse(input, out test);
+        }
+        /// <summary>
         /// 지정된 파일명으로 설정값을 저장합니다.
         /// </summary>
         public void Save()
@@ -246,11 +256,9 @@ namespace priteVex
                     }
                     else if (typeconvname == "padding" && !string.IsNullOrEmpty(Data))
                     {
-                        // Non-integer parts make int.Parse throw out of Load, and the remaining
-                        // properties and AfterLoad are skipped.
                         string[] arr = Data.Split(',');
 
-                        if (arr.Length != 4)
+                        if (arr.Length != 4 || !IsInteger(arr[0]) || !IsInteger(arr[1]) || !IsInteger(arr[2]) || !IsInteger(arr[3]))
                         {
                             MsgE("설정값의 값이 잘못되어 기본값(0,0,0,0) 으로 설정합니다", PropertyName);
                             arr = new string[] { "0", "0", "0", "0" };
@@ -294,12 +302,11 @@ namespace priteVex
                     }
                     else if (typeconvname == "rectangle")
                     {
-                        // Data is not checked for null here. Each part must satisfy IsNumeric
-                        // before int.Parse, but a value such as "1.5" still reaches int.Parse and
-                        // throws outside the try.
+                        // Data is not checked for null here. Each part must satisfy IsInteger
+                        // before int.Parse, so a value such as "1.5" gets the default.
                         string[] arr = Data.Split(',');
 
-                        if (arr.Length != 4 || !IsNumeric(arr[0]) || !IsNumeric(arr[1]) || !IsNumeric(arr[2]) || !IsNumeric(arr[3]))
+                        if (arr.Length != 4 || !IsInteger(arr[0]) || !IsInteger(arr[1]) || !IsInteger(arr[2]) || !IsInteger(arr[3]))
                         {
                             MsgE("설정값의 값이 잘못되어 기본값(0,0,0,0) 으로 설정합니다", PropertyName);
                             arr = new string[] { "0", "0", "0", "0" };
@@ -333,10 +340,8 @@ namespace priteVex
                     }
                     else if (typeconvname == "point")
                     {
-                        // Only the part count is checked. "a,b" passes this test and throws from
-                        // int.Parse outside the try.
                         string[] arr = Data.Split(',');
-                        if (arr.Length != 2)
+                        if (arr.Length != 2 || !IsInteger(arr[0]) || !IsInteger(arr[1]))
                         {
                             MsgE("설정값의 값이 잘못되어 기본값(0,0) 으로 설정합니다", PropertyName);
                             arr = new string[] { "0", "0" };
@@ -351,7 +356,7 @@ namespace priteVex
                     else if (typeconvname == "pointf")
                     {
                         string[] arr = Data.Split(',');
-                        if (arr.Length != 2)
+                        if (arr.Length != 2 || !IsNumeric(arr[0]) || !IsNumeric(arr[1]))
                         {
                             MsgE("설정값의 값이 잘못되어 기본값(0,0) 으로 설정합니다", PropertyName);
                             arr = new string[] { "0", "0" };
@@ -366,7 +371,7 @@ namespace priteVex
                     else if (typeconvname == "size")
                     {
                         string[] arr = Data.Split(',');
-                        if (arr.Length != 2)
+                        if (arr.Length != 2 || !IsInteger(arr[0]) || !IsInteger(arr[1]))
                         {
                             MsgE("설정값의 값이 잘못되어 기본값(0,0) 으로 설정합니다", PropertyName);
                             arr = new string[] { "0", "0" };
@@ -381,7 +386,7 @@ namespace priteVex
                     else if (typeconvname == "sizef")
                     {
                         string[] arr = Data.Split(',');
-                        if (arr.Length != 2)
+                        if (arr.Length != 2 || !IsNumeric(arr[0]) || !IsNumeric(arr[1]))
                         {
                             MsgE("설정값의 값이 잘못되어 기본값(0,0) 으로 설정합니다", PropertyName);
                             arr = new string[] { "0", "0" };
