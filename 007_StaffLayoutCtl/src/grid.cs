@@ -133,9 +133,9 @@ namespace StaffLayoutCtl
             // during the drag. It does not use the release position itself.
             if( mousedn && mouseDrag && selectindex!=-1 && diffrect!=RectangleF.Empty)
             {
-                // Both axes must move at least 10 pixels. A purely horizontal or purely vertical
-                // drag leaves the item where it was.
-                if( Math.Abs(mousediff.X) >= 10 && Math.Abs(mousediff.Y) >= 10)
+                // One axis must move at least 10 pixels. A smaller drag leaves the item where it
+                // was.
+                if( Math.Abs(mousediff.X) >= 10 || Math.Abs(mousediff.Y) >= 10)
                 {
                     for (int y = 0; y <= gridrect.GetUpperBound(0); y++)
                     {
