@@ -351,10 +351,10 @@ namespace StaffLayoutCtl
         }
         private void Draw_Item(Graphics g)
         {
-            // While DeveloperMode is set, Items is rebuilt on every paint. Row/Col set by a drop
-            // and Select flags set by a click are replaced by these fixed entries on the next
-            // paint.
-            if (DeveloperMode)
+            // While DeveloperMode is set, a paint that finds Items empty fills it with these
+            // sample entries. Row/Col set by a drop, Select flags set by a click and items added
+            // later stay.
+            if (DeveloperMode && Items.Count == 0)
             {
                 Items.Clear();
                 // Color.White.ToArgb() is -1, the same value the constructor treats as "not

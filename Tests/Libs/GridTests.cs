@@ -63,5 +63,19 @@ namespace Tests.Libs
             Assert.Equal(row, g.Items[0].Row);
             Assert.Equal(col, g.Items[0].Col);
         }
+
+        [Fact]
+        public void DeveloperModeKeepsMovedAndAddedItemsAcrossPaints()
+        {
+            var g = new MouseGrid { Size = new Size(800, 900) };   // DeveloperMode on: sample items
+            using (var bmp = new Bitmap(800, 900)) g.DrawToBitmap(bmp, g.ClientRectangle);
+            g.Items.Add(new grid.CItem(20, 10, 1, 1, "Added"));
+            g.Mouse("down", 45, 35);             // the first sample item at row 1, column 1
+            g.Mouse("move", 45 + 120, 35 + 150);
+            g.Mouse("up", 45 + 120, 35 + 150);
+            Assert.Equal(6, g.Items[0].Row);
+            Assert.Equal(4, g.Items[0].Col);
+            Assert.Contains(g.Items, it => it.Text == "Added");
+        }
     }
 }
