@@ -320,7 +320,7 @@ namespace StaffLayoutCtl
                 pe.Graphics.DrawRectangle(Pens.DimGray, diffrect.Left, diffrect.Top, diffrect.Width, diffrect.Height);
             }
 
-            Draw_Debug(pe.Graphics);
+            if (DeveloperMode) Draw_Debug(pe.Graphics);
         }
 
         private void Draw_Debug(Graphics g)

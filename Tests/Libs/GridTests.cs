@@ -77,5 +77,23 @@ namespace Tests.Libs
             Assert.Equal(4, g.Items[0].Col);
             Assert.Contains(g.Items, it => it.Text == "Added");
         }
+
+        [Fact]
+        public void PaintWithDeveloperModeOffDrawsNoRedDebugText()
+        {
+            var g = MakeGrid();
+            int red = 0;
+            using (var bmp = new Bitmap(800, 900))
+            {
+                g.DrawToBitmap(bmp, g.ClientRectangle);
+                for (int x = 0; x < 800; x++)
+                    for (int y = 0; y < 900; y++)
+                    {
+                        var c = bmp.GetPixel(x, y);
+                        if (c.R > 200 && c.G < 80 && c.B < 80) red++;
+                    }
+            }
+            Assert.Equal(0, red);
+        }
     }
 }
