@@ -382,7 +382,10 @@ namespace StaffLayoutCtl
                 it.Rect = rect;
                 if( it.Select)
                 {
-                    g.DrawRectangle(new Pen(Color.Blue, 4f), rect.Left, rect.Top, rect.Width, rect.Height);
+                    using (Pen p = new Pen(Color.Blue, 4f))
+                    {
+                        g.DrawRectangle(p, rect.Left, rect.Top, rect.Width, rect.Height);
+                    }
                 }
                 string ts = i.ToString();
                 if (!string.IsNullOrEmpty(it.Text)) ts = it.Text;
