@@ -397,10 +397,10 @@ namespace StaffLayoutCtl
 
         private void Make_Grid()
         {
-            // Integer division before the float assignment. A display width of 410 gives 410 / 20
-            // = 20, so the extra 10 pixels past the last column stay undrawn.
-            float cw = this.DisplayRectangle.Width / this.GridCount.Y;
-            float ch = this.DisplayRectangle.Height / this.GridCount.X;
+            // Float division, so the cells fill the whole display. A display width of 410 gives
+            // 410 / 20 = 20.5 pixels per column.
+            float cw = (float)this.DisplayRectangle.Width / this.GridCount.Y;
+            float ch = (float)this.DisplayRectangle.Height / this.GridCount.X;
             cellSize = new SizeF(cw, ch);
 
             for (int y = 0; y < GridCount.X; y++)
