@@ -389,7 +389,8 @@ namespace StaffLayoutCtl
                 }
                 string ts = i.ToString();
                 if (!string.IsNullOrEmpty(it.Text)) ts = it.Text;
-                g.DrawString(ts + it.Select.ToString(), this.Font, Brushes.Black, x, y);
+                if (DeveloperMode) ts += it.Select.ToString();
+                g.DrawString(ts, this.Font, Brushes.Black, x, y);
                 i++;
             }
             
