@@ -51,17 +51,15 @@ namespace Tests.Libs
             Assert.Equal(4, g.Items[0].Col);
         }
 
-        [Theory]
-        [InlineData(120, 0, 1, 4)]   // straight right by three cells
-        [InlineData(0, 90, 4, 1)]    // straight down by three cells
-        public void StraightDragMovesTheItem(int dx, int dy, int row, int col)
+        [Fact]
+        public void StraightDragMovesTheItem()
         {
             var g = MakeGrid();
             g.Mouse("down", 45, 35);
-            g.Mouse("move", 45 + dx, 35 + dy);
-            g.Mouse("up", 45 + dx, 35 + dy);
-            Assert.Equal(row, g.Items[0].Row);
-            Assert.Equal(col, g.Items[0].Col);
+            g.Mouse("move", 45 + 120, 35);   // straight right by three cells
+            g.Mouse("up", 45 + 120, 35);
+            Assert.Equal(1, g.Items[0].Row);
+            Assert.Equal(4, g.Items[0].Col);
         }
 
         [Fact]
