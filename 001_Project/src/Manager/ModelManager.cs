@@ -21,7 +21,7 @@ namespace Project.Manager
         string[] fn;
         // Tables whose file exists but could not be read. SaveData leaves those files as they are,
         // so the empty table never replaces them.
-        List<eModelType> unread = new List<eModelType>();
+        HashSet<eModelType> unread = new HashSet<eModelType>();
         public ModelManager()
         {
             string path = AppDomain.CurrentDomain.BaseDirectory + "Model";

@@ -43,7 +43,7 @@ namespace Project.Manager
         private String[] fn;
         // Tables whose file exists but could not be read. SaveData leaves those files as they are,
         // so the empty table never replaces them.
-        private List<eModelType> unread = new List<eModelType>();
+        private HashSet<eModelType> unread = new HashSet<eModelType>();
         public void LoadData(eModelType model)
         {
             String fileName = fn[(int)model];
